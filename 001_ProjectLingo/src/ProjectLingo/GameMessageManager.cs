@@ -1,0 +1,97 @@
+using System;
+
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using UnityEngine.Events;
+
+namespace ProjectLingo {
+
+	/// <summary>
+	/// Static bus keyed by the exact runtime type of a message. Listeners for a base type do not
+	/// receive derived messages, because Broadcast looks up msg.GetType() only.
+	/// </summary>
+	public static class GameMessageManager {
+		private static readonly Dictionary<Type, UnityAction<GameMessage>> sMessages = new Dictionary<Type, UnityAction<GameMessage>>();
+
+		private static readonly Dictionary<Delegate, UnityAction<GameMessage>> sMessageLookups = new Dictionary<Delegate, UnityAction<GameMessage>>();
+
+		/// <summary>
+		/// Each typed listener is wrapped once and remembered by its original delegate, so
+		/// removeListener can find the same wrapper. Adding the same delegate twice is ignored,
+		/// even for a different T.
+		/// </summary>
+		public static void AddListener<T>(UnityAction<T> message) where T : GameMessage {
+			if (!sMessageLookups.ContainsKey(message)) {
+				// The cast is safe because the wrapper is only ever stored under typeof(T), and
+				// Broadcast dispatches on the exact type.
+				UnityAction<GameMessage> unityAction = delegate (GameMessage newGameMessage) {
+					message((T)newGameMessage);
+				};
+				sMessageLookups[message] = unityAction;
+				if (sMessages.TryGetValue(typeof(T), out var value)) {
+					sMessages[typeof(T)] = (UnityAction<GameMessage>)Delegate.Combine(value, unityAction);
+				}
+				else {
+					sMessages[typeof(T)] = unityAction;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Does nothing if the delegate was never added. The lookup entry is not removed here, so
+		/// the same delegate cannot be added again afterwards.
+		/// </summary>
+		public static void removeListener<T>(UnityAction<T> message) where T : GameMessage {
+			UnityAction<GameMessage> value;
+			if (sMessageLookups.TryGetValue(message, out value) && sMessages.TryGetValue(typeof(T), out var value2)) {
+				value2 = (UnityAction<GameMessage>)Delegate.Remove(value2, value);
+				sMessages[typeof(T)] = value2;
+				// Delegate.Remove returns null when the last handler goes, and the empty key is
+				// then dropped so Broadcast skips it.
+				if (sMessages[typeof(T)] == null) {
+					sMessages.Remove(typeof(T));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Drops every lookup entry whose wrapper is part of this type's chain, then the chain
+		/// itself. This lets those delegates be added again later.
+		/// </summary>
+		public static void RemoveAllListenersForType<T>() where T : GameMessage {
+			if (sMessages.TryGetValue(typeof(T), out var value)) {
+				Delegate[] invocationList = value.GetInvocationList();
+				List<Delegate> keys = new List<Delegate>();
+				foreach (KeyValuePair<Delegate, UnityAction<GameMessage>> lookup in sMessageLookups) {
+					if (Array.IndexOf(invocationList, lookup.Value) >= 0) {
+						keys.Add(lookup.Key);
+					}
+				}
+				for (int i = 0; i < keys.Count; i++) {
+					sMessageLookups.Remove(keys[i]);
+				}
+			}
+			sMessages.Remove(typeof(T));
+		}
+
+		/// <summary>
+		/// Calls handlers synchronously in the order they were added. If no listener is registered
+		/// for the exact type, nothing happens.
+		/// </summary>
+		public static void Broadcast(GameMessage msg) {
+			if (sMessages.TryGetValue(msg.GetType(), out var value)) {
+				value(msg);
+			}
+		}
+
+		/// <summary>
+		/// Removes every listener of every type, including those of long-lived services.
+		/// </summary>
+		public static void Clear() {
+			sMessages.Clear();
+			sMessageLookups.Clear();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace ProjectLingo
+{
+	/// <summary>
+	/// Payload requesting a change to the given GameState.
+	/// </summary>
+	public class SetGameStateMessage : GameMessage
+	{
+
+		/// <summary>
+		/// The game state to change to
+		/// </summary>
+		public GameState GameState;
+	}
+}
