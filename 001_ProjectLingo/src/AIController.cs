@@ -209,16 +209,16 @@ public class AIController : MonoBehaviour, IInteractable
 
     /// <summary>
     /// The substate is broadcast before the response, so IncorrectResponse can then send
-    /// FindingRogueAI and move the game back from IncorrectGuess.
+    /// FindingRogueAI and move the game back from IncorrectlyIdentified.
     /// </summary>
     public void ProcessAmIRogue()
     {
         SetGameplaySubstateMessage msg = GameMessages.SetGameplaySubstateMessage;
-        msg.GameplaySubstate = m_IsRogueAI ? GameplaySubstates.CorrectlyIdentified : GameplaySubstates.IncorrectGuess;
+        msg.GameplaySubstate = m_IsRogueAI ? GameplaySubstates.CorrectlyIdentified : GameplaySubstates.IncorrectlyIdentified;
         GameMessageManager.Broadcast(msg);
 
         // An inactive unit changes the substate but speaks no line; after a wrong guess that
-        // leaves the game in IncorrectGuess.
+        // leaves the game in IncorrectlyIdentified.
         if (m_IsAIActive)
         {
             if (m_IsRogueAI)
@@ -444,7 +444,7 @@ public class AIController : MonoBehaviour, IInteractable
     {
         // Speak an incorrect guess line
         DialogueEntry line = m_AISpeaker.GetRandomDialogueEntryFromCategory(m_IncorrectlyIdentifiedRogueAICategory);
-        // A lineID of -1 signals an empty category; the substate then stays IncorrectGuess,
+        // A lineID of -1 signals an empty category; the substate then stays IncorrectlyIdentified,
         // because the return to finding only happens when a line is queued.
         if (line.lineID == -1)
         {

@@ -147,5 +147,15 @@ namespace ProjectLingo {
 		/// Command sent to clean queue of audio that is currently trying to be played. 
 		/// </summary>
 		public static KillAudioForSpeakerMessage KillAudioMessage = new KillAudioForSpeakerMessage();
+
+		/// <summary>
+		/// Message sent with the text of the objective the player moves on to
+		/// </summary>
+		public static SubtitleMessage SubtitleMessage = new SubtitleMessage();
+
+		/// <summary>
+		/// Message sent when an objective is completed
+		/// </summary>
+		public static ObjectiveCompletedMessage ObjectiveCompletedMessage = new ObjectiveCompletedMessage();
 	}
 }

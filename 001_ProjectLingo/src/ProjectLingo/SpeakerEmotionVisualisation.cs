@@ -215,13 +215,13 @@ namespace ProjectLingo {
         private void HandleAIStateChange(AIStateChangedMessage msg) {
             if (msg.speakerTag != m_Speaker.SpeakerTag) return;
 
-            // && binds tighter than ||, so the test below fires on AI_Solved, on AI_Default, or on
-            // AI_Active only when the previous state was AI_Default. Moving from any other state
+            // && binds tighter than ||, so the test below fires on AI_Solved, on AI_Inactive, or on
+            // AI_Active only when the previous state was AI_Inactive. Moving from any other state
             // to AI_Active does not restart the pose.
             m_AIState = msg.NewState;
             
             //If blob is solved, inactive, or became active from the default state
-            if (m_AIState == AIController.AIState.AI_Solved || (m_AIState == AIController.AIState.AI_Active && msg.PreviousState == AIController.AIState.AI_Default || m_AIState == AIController.AIState.AI_Default)) {
+            if (m_AIState == AIController.AIState.AI_Solved || (m_AIState == AIController.AIState.AI_Active && msg.PreviousState == AIController.AIState.AI_Inactive || m_AIState == AIController.AIState.AI_Inactive)) {
                 // Cancel existing coroutine
                 if(m_InactiveAnimationInstance != null) StopCoroutine(m_InactiveAnimationInstance);
 
@@ -230,9 +230,9 @@ namespace ProjectLingo {
             }
 
             //Blob is inactive or solved
-            if(m_AIState == AIController.AIState.AI_Solved || m_AIState == AIController.AIState.AI_Default) {
+            if(m_AIState == AIController.AIState.AI_Solved || m_AIState == AIController.AIState.AI_Inactive) {
                 // The colour is written straight to the material, so it snaps to neutral at once.
-                // In AI_Default Update does not run, so no smoothing follows. In AI_Solved
+                // In AI_Inactive Update does not run, so no smoothing follows. In AI_Solved
                 // UpdateBlendColor keeps easing toward this same neutral target.
                 m_TargetEmotionColor = new Color(m_EmotionColors[Emotion.NEUTRAL].r, m_EmotionColors[Emotion.NEUTRAL].g, m_EmotionColors[Emotion.NEUTRAL].b);
                 // Accessing .material gives this renderer its own material instance, so other

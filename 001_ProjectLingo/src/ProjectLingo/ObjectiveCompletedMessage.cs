@@ -1,0 +1,7 @@
+namespace ProjectLingo {
+
+	/// <summary>
+	/// Carries no data; receiving the message is the whole signal.
+	/// </summary>
+	public class ObjectiveCompletedMessage : GameMessage { }
+}

@@ -1,0 +1,52 @@
+using ProjectLingo;
+using UnityEngine;
+
+/// <summary>
+/// Responds when the player closes in on the AI quickly, such as sprinting at it. The magnitude is
+/// the speed in metres per second at which the distance shrinks.
+/// </summary>
+public class Sense_PlayerApproachQuick : SenseBase
+{
+    [SerializeField]
+    [Header("Approach"), Tooltip("The speed in metres per second at which the player must close in on the AI. Walking tops out at the player's MaxSpeedOnGround.")]
+    protected float m_ApproachSpeedThreshold = 12.0f;
+
+    [SerializeField]
+    [Tooltip("The player must be within this distance of the AI, in metres.")]
+    protected float m_ApproachRange = 10.0f;
+
+    private bool m_HasResponded = false;
+
+    public Sense_PlayerApproachQuick()
+    {
+        m_SenseType = SenseType.PlayerApproachingQuickly;
+        m_ResponseDefaultDialogueCategory = "PlayerApproachingQuickly";
+    }
+
+    public override void Tick()
+    {
+        Vector3 toAI = m_AI.transform.position - s_PlayerController.transform.position;
+        Vector3 velocity = s_PlayerController.velocity;
+        toAI.y = 0;
+        velocity.y = 0;
+        // The part of the player's velocity heading for the AI is the rate the distance shrinks.
+        float approachSpeed = Vector3.Dot(velocity, toAI.normalized);
+
+        if (m_AI.GetDistanceToPlayer() > m_ApproachRange || approachSpeed < m_ApproachSpeedThreshold)
+        {
+            m_HasResponded = false;
+            return;
+        }
+
+        // One response each approach; SenseResponse would drop it while the AI is busy.
+        if (m_HasResponded || m_AI.IsSpeaking() || m_AI.IsInCooldown())
+        {
+            return;
+        }
+
+        m_SenseMagnitude = approachSpeed;
+        if (m_EnableDebugText) Debug.Log("Sense_PlayerApproachQuick - approach speed " + approachSpeed);
+        SenseResponse();
+        m_HasResponded = true;
+    }
+}
