@@ -61,7 +61,7 @@ public class Benchmarking : MonoBehaviour
 
         if (m_Settings.SkipBenchmarkScene)
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("BaseScene");
+            UnityEngine.SceneManagement.SceneManager.LoadScene(ProjectLingo.GameSceneManager.s_baseScene);
         }
 
    

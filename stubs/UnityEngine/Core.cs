@@ -264,7 +264,10 @@ namespace UnityEngine
             var m = FindMethod(target.GetType(), message);
             if (m == null) return;
             var ps = m.GetParameters();
-            var r = m.Invoke(target, ps.Length == 0 ? null : args ?? new object[ps.Length]);
+            object r;
+            // As the engine does, an exception in a script is logged and the frame goes on.
+            try { r = m.Invoke(target, ps.Length == 0 ? null : args ?? new object[ps.Length]); }
+            catch (TargetInvocationException ex) { Debug.LogError(ex.InnerException); return; }
             if (r is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
         }
 
@@ -336,7 +339,10 @@ namespace UnityEngine
             while (!co.m_Done && co.m_Stack.Count > 0)
             {
                 var e = co.m_Stack.Peek();
-                if (!e.MoveNext())
+                bool more;
+                try { more = e.MoveNext(); }
+                catch (Exception ex) { Debug.LogError(ex); co.m_Stack.Clear(); break; }
+                if (!more)
                 {
                     co.m_Stack.Pop();
                     continue;

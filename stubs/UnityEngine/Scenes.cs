@@ -65,7 +65,7 @@ namespace UnityEngine.SceneManagement
         public static int sceneCount => s_Scenes.Count;
         public static Scene GetSceneAt(int index) => new Scene(s_Scenes[index]);
         public static Scene GetActiveScene() => new Scene(s_Active);
-        public static Scene GetSceneByName(string name) => new Scene(s_Scenes.LastOrDefault(s => s.name == name));
+        public static Scene GetSceneByName(string name) => new Scene(s_Scenes.FirstOrDefault(s => s.name == name && s.loaded) ?? s_Scenes.LastOrDefault(s => s.name == name));
 
         internal static SceneData ActiveData()
         {

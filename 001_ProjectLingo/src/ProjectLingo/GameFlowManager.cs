@@ -26,7 +26,7 @@ namespace ProjectLingo
         //Cached player position from editor for playtests
         public Vector3 m_playerStartingPosition = new Vector3(0.0f, 0.2f, 0.0f);
         PlayerCharacterController m_PlayerCharachterController;
-        ObjectivesManager m_ObjectivesManager;
+        global::ObjectivesManager m_ObjectivesManager;
 
         private List<AIController> m_AIs = new List<AIController>();
         private List<bool> m_AIsBeenActivated = new List<bool>();
@@ -68,7 +68,7 @@ namespace ProjectLingo
                 Debug.LogError("PlayerCharacterController was null");
                 Application.Quit();
             }
-            m_ObjectivesManager = FindFirstObjectByType<ObjectivesManager>();
+            m_ObjectivesManager = FindFirstObjectByType<global::ObjectivesManager>();
             if (m_ObjectivesManager == null)
             {
                 Debug.LogError("m_ObjectivesManager was null");

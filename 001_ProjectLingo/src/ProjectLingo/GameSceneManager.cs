@@ -247,10 +247,9 @@ namespace ProjectLingo {
 			Scene scene = SceneManager.GetSceneByName(loadSceneMessage.SceneName);
 			AsyncOperation asyncLoad = SceneManager.LoadSceneAsync(loadSceneMessage.SceneName, loadSceneMessage.loadMode);
 			if (loadSceneMessage.DisplayLoadingScreen == true) {
-				// The Single-mode load replaces every loaded scene with the loading screen,
-				// including the root scene. Activation of the target is held back until the loop
-				// ends.
-				SceneManager.LoadScene(loadingScreen, LoadSceneMode.Single);
+				// The loading screen is added beside the root scene, which stays loaded. Activation
+				// of the target is held back until the loop ends.
+				SceneManager.LoadScene(loadingScreen, LoadSceneMode.Additive);
 				asyncLoad.allowSceneActivation = false;
 			}
 
@@ -293,7 +292,7 @@ namespace ProjectLingo {
 		}
 
 		/// <summary>
-		/// The loading screen replaces everything first. The main scene and priority scenes load
+		/// The loading screen is added first. The main scene and priority scenes load
 		/// with activation held back, then the remaining scenes load with activation allowed.
 		/// </summary>
 		private IEnumerator LoadLevelInternal(LoadLevelMessage LoadLevelMessage) {
@@ -314,14 +313,13 @@ namespace ProjectLingo {
 				}
 			}
 
-			// The Single-mode load replaces all open scenes, the root scene included, before the
+			// The loading screen is added beside the root scene, which stays loaded, before the
 			// level starts loading.
-			SceneManager.LoadScene(loadingScreen, LoadSceneMode.Single);
+			SceneManager.LoadScene(loadingScreen, LoadSceneMode.Additive);
 
 			/// Loads the main scene of the level async, turns off its activation so it can waited on while other scenes are loading.
-            var sceneAsync = SceneManager.LoadSceneAsync(level.MainScene.Name, LoadSceneMode.Single);
-            // Held back so it cannot replace the loading screen before the priority scenes are
-            // ready. Update releases it once progress reaches 0.9.
+            var sceneAsync = SceneManager.LoadSceneAsync(level.MainScene.Name, level.MainScene.LoadSceneMode);
+            // Held back so it cannot activate before the priority scenes are ready. Update releases it once progress reaches 0.9.
             sceneAsync.allowSceneActivation = false;
             LevelLoadingOperations.Add(sceneAsync);
 			
