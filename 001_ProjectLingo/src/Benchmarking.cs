@@ -598,13 +598,13 @@ PlayerPrefs.GetInt("BackendType"));
                 Application.targetFrameRate = 60;
             }
             configOverrideBenchmark.TargetBudgetTime = 0.02f;
-            m_ThespeonInput.ModuleType = ModuleType.L;
             var inputSegments = new List<ThespeonInputSegment>();
             inputSegments.Add(new ThespeonInputSegment("This is a test line to benchmark ", null, Emotion.Neutral));
             inputSegments.Add(new ThespeonInputSegment("the time it takes to synthesize this dialog", null, Emotion.Neutral));
             inputSegments.Add(new ThespeonInputSegment("Thank you for your interest in The Book Collector and this free sample. Here you can view a complete issue from Spring 2023 which includes articles on Jane Eyre, Sardou, Nostell Priory, Walpole, Book binding and much more. If you like what you see, you can purchase a full subscription to include a printed copy four times a year plus free, unlimited access to our online archive via Exact Editions from 1947 to the present day. Online-only subscriptions are also available. You are welcome to tour the Archive before committing yourself to a subscription, but will be unable to download the issue PDFs. To do this go to the Archive page and search in whichever category interests you.", null, Emotion.Neutral));
 
             m_ThespeonInput = new ThespeonInput(inputSegments, "Corvin Ashdale");
+            m_ThespeonInput.ModuleType = ModuleType.L;
 
             Debug.Log("Starting synth on " + configOverrideBenchmark.PreferredBackendType + ", TargetFrameTime: " + configOverrideBenchmark.TargetFrameTime + ", TargetBudgetTime: " + configOverrideBenchmark.TargetBudgetTime + ", AdaptiveScheduling: " + configOverrideBenchmark.UseAdaptiveScheduling);
             m_synthesisStartTime = Time.realtimeSinceStartup;
