@@ -12,6 +12,7 @@ using UnityEngine.UIElements;
 /// <summary>
 /// The start: does the engine's part (registers the scenes, runs the frame loop, reads key, mouse
 /// and UI commands from standard input, prints the screen). Commands, one a line:
+///   fps N                            the machine's frame rate (60 by default)
 ///   frames N | seconds S            run frames (1/60 s each)
 ///   press KEY | hold KEY | release KEY   keyboard (w a s d space leftShift c e escape enter 1 i insert home delete end)
 ///   mouse DX DY                      move the mouse for one frame (degrees of look)
@@ -29,7 +30,7 @@ static class Program
         Console.SetOut(new LogFilter());
         UnityEngine.Random.InitState(1);
         Scenes.Register();
-        SceneManager.LoadScene(Scenes.Boot);
+        SceneManager.LoadScene(args.Length > 0 ? args[0] : Scenes.Boot);
         Engine.Frame();
         string line;
         while (!Application.quitRequested && (line = Console.In.ReadLine()) != null)
@@ -55,6 +56,7 @@ static class Program
     {
         switch (c[0])
         {
+            case "fps": Engine.step = 1 / Number(c[1]); break;
             case "frames": Frames((int)Number(c[1])); break;
             case "seconds": Frames(Mathf.RoundToInt(Number(c[1]) / Time.deltaTime)); break;
             case "press": InputHost.Press(c[1]); Frames(2); break;
@@ -105,6 +107,8 @@ static class Program
             string state = item is AIController ai ? (ai.IsActive() ? " active" : " dormant") + (ai.IsSpeaking() ? " speaking" : "") : "";
             Out.WriteLine($"  {item.name} at {At(item.transform.position)}{state}");
         }
+        foreach (var q in UnityEngine.Object.FindObjectsByType<QualityLevelController>(FindObjectsSortMode.None))
+            Out.WriteLine($"quality {QualitySettings.names[QualitySettings.GetQualityLevel()]}: " + string.Join(", ", q.m_disableOnLow.Select(o => o.name + (o.activeSelf ? " on" : " off"))));
     }
 
     static float Pitch(PlayerCharacterController p)

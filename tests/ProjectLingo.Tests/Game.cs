@@ -9,13 +9,15 @@ static class Game
 
     public static string NewData() => Directory.CreateTempSubdirectory("lingo").FullName;
 
-    public static string Run(string commands, string data = null)
+    /// <summary>Runs the game from <paramref name="bin"/> (default: the test's own), starting in <paramref name="scene"/> when given.</summary>
+    public static string Run(string commands, string data = null, string bin = null, string scene = null)
     {
-        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "ProjectLingo.Example.dll"))
+        bin ??= AppContext.BaseDirectory;
+        var start = new ProcessStartInfo("dotnet", scene == null ? [Path.Combine(bin, "ProjectLingo.Example.dll")] : [Path.Combine(bin, "ProjectLingo.Example.dll"), scene])
         {
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
-            WorkingDirectory = AppContext.BaseDirectory,
+            WorkingDirectory = bin,
         };
         start.Environment["LINGO_DATA"] = data ?? NewData();
         using var p = Process.Start(start);
