@@ -16,6 +16,7 @@ using UnityEngine.UIElements;
 ///   press KEY | hold KEY | release KEY   keyboard (w a s d space leftShift c e escape enter 1 i insert home delete end)
 ///   mouse DX DY                      move the mouse for one frame (degrees of look)
 ///   click BUTTON | type FIELD TEXT | choose DROPDOWN CHOICE   UI
+///   send OBJECT METHOD               call a method on an object by name, as a scene's event would
 ///   screen | status | log on|off | # comment
 /// </summary>
 static class Program
@@ -66,6 +67,8 @@ static class Program
             case "choose": Report(UIHost.Choose(c[1], c[2]), "no choice " + c[2]); Frames(1); break;
             case "screen": Screen(); break;
             case "status": Status(); break;
+            case "send": var target = UnityEngine.Object.FindObjectsByType<MonoBehaviour>(FindObjectsSortMode.None).FirstOrDefault(b => b.name == c[1]);
+                Report(target != null, "no object " + c[1]); target?.SendMessage(c[2]); Frames(1); break;
             case "log": s_Log = c[1] == "on"; break;
             default: Out.WriteLine("? unknown command " + c[0]); break;
         }
@@ -102,9 +105,17 @@ static class Program
         }
         foreach (var item in UnityEngine.Object.FindObjectsByType<MonoBehaviour>(FindObjectsSortMode.None).OfType<IInteractable>().OfType<MonoBehaviour>())
         {
-            string state = item is AIController ai ? (ai.IsActive() ? " active" : " dormant") + (ai.IsSpeaking() ? " speaking" : "") : "";
+            string state = (item is AIController ai ? (ai.IsActive() ? " active" : " dormant") : "") + (item.GetComponent<Speaker>()?.IsSpeaking() == true ? " speaking" : "");
             Out.WriteLine($"  {item.name} at {At(item.transform.position)}{state}");
         }
+        foreach (var r in UnityEngine.Object.FindObjectsByType<SkinnedMeshRenderer>(FindObjectsSortMode.None))
+        {
+            var c = r.material.GetColor("_FresnelColor");
+            var shapes = Enumerable.Range(0, r.sharedMesh.blendShapeCount).Select(i => r.GetBlendShapeWeight(i).ToString("F0"));
+            Out.WriteLine($"  {(r.transform.parent != null ? r.transform.parent.gameObject : r.gameObject).name} shapes {string.Join(" ", shapes)} fresnel {c.r:F2} {c.g:F2} {c.b:F2}");
+        }
+        for (int i = 0; Shader.GetGlobalFloatArray("_SpeakerSpectrumScales" + i) is float[] scales; i++)
+            Out.WriteLine($"  spectrum{i} {scales.Average():F2}");
     }
 
     static float Pitch(PlayerCharacterController p)

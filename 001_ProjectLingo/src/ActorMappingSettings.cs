@@ -19,6 +19,8 @@ public class ActorMappingSettings : ScriptableObject {
     public Item m_AI1 = new Item("AI1");
     public Item m_AI2 = new Item("AI2");
     public Item m_AI3 = new Item("AI3");
+    public Item m_Basic = new Item("DefaultBasicSpeaker");
+    public Item m_OtherBasic = new Item("OtherDefaultBasicSpeaker");
 
     public static ThespeonCharacterAsset GetCharacterAsset(string a_Key) {
     if (SLookUp == null) {

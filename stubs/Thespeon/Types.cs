@@ -90,6 +90,9 @@ namespace Lingotion.Thespeon.Inputs
 
         public override string ToString() =>
             $"{CharacterName} ({ModuleType}, {DefaultEmotion}): " + string.Join(" | ",
-                Segments.Select(s => $"\"{s.Text}\" [{s.Emotion}{(s.IsCustomPhonemized ? ", phonemes" : "")}]"));
+                Segments.Select(s => $"\"{s.Text}\" [{s.Emotion}{(s.IsCustomPhonemized ? ", phonemes" : "")}]"))
+                + $"; speed {Keys(Speed)}; loudness {Keys(Loudness)}";
+
+        static string Keys(AnimationCurve c) => c == null ? "-" : string.Join(" ", c.keys.Select(k => $"({k.time:0.###}, {k.value:0.###})"));
     }
 }

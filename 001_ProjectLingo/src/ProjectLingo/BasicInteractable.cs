@@ -18,18 +18,19 @@ namespace ProjectLingo
         public void Interact(PlayerCharacterController playerCharachter)
         {
 
-            // Only RandomOverride == 1 selects the first branch; every other value, including -1,
-            // takes the else branch.
+            // RandomOverride -1 picks either branch at random; 1 selects the first, any other value the
+            // second.
+            int choice = RandomOverride;
             if(RandomOverride == -1)
             {
-                Random.Range(0, 2);
+                choice = Random.Range(0, 2);
             }
 
             // Counts Emotion names minus one; used as the exclusive upper bound below, so the last
             // declared emotion is never chosen at random.
             int emotionCount = System.Enum.GetNames(typeof(Emotion)).Length-1;
 
-            if (RandomOverride == 1)
+            if (choice == 1)
             {
                 SpeakLinesMessage dialoguesetMessage = GameMessages.SpeakLinesMessage;
                 dialoguesetMessage.Clear();

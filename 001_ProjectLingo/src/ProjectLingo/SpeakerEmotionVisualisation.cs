@@ -324,7 +324,7 @@ namespace ProjectLingo {
 
         // Updates the blendshapes using the target blendshapes
         private void UpdateBlendshapes(){
-            for (int i = m_IdleBlendshapeCount - 1; i < m_SkinnedMeshRenderer.sharedMesh.blendShapeCount; i++)
+            for (int i = m_IdleBlendshapeCount; i < m_SkinnedMeshRenderer.sharedMesh.blendShapeCount; i++)
             {
                 // The target weight comes from the current emotion preset for shape index i, eased
                 // at the emotion smoothing speed.
