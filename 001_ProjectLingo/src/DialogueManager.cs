@@ -106,7 +106,7 @@ public class DialogueManager : MonoBehaviour
                     // the previous segments.
                     SpeakLinesMessage speakLinesMessage = GameMessages.SpeakLinesMessage;
                     speakLinesMessage.Clear();
-                    speakLinesMessage.speakerTag = line.dbEntry.speakerTag;
+                    speakLinesMessage.speakerTag = key;
 
                     String processedLine = ProcessLineWithCustomdata(line.dbEntry.line, line.customData);
                     speakLinesMessage.AddSegment(

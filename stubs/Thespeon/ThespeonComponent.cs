@@ -53,6 +53,7 @@ namespace Lingotion.Thespeon.Engine
                 Debug.Log($"[speech] loading {input.CharacterName} ({input.ModuleType}): it was not preloaded");
             }
             string text = string.Join(" ", input.Segments.Select(s => s.Text.Trim()).Where(s => s.Length > 0));
+            if (config != null) Debug.Log($"synthesis on {config.PreferredBackendType}");
             Debug.Log($"[speech] {input.CharacterName}: {text}");
         }
 
