@@ -36,6 +36,8 @@ public class Sense_ReceiveGift : SenseBase
     public Sense_ReceiveGift()
     {
         m_SenseType = global::ProjectLingo.SenseType.Gift;
+        // Every gift, repeat and removal gets its response.
+        m_TriggerOnce = false;
     }
 
    protected override void Start()
@@ -231,6 +233,8 @@ public class Sense_ReceiveGift : SenseBase
     IEnumerator SenseResponseDelayed()
     {
         yield return new WaitForSeconds(m_TimeToWatForAIToStopTalking); 
+        // Another sense may have started a line during the wait; the response follows it.
+        while (m_AI.IsSpeaking()) yield return null;
         // The AI may have been deactivated during the wait.
         if(m_AI.IsActive() == false)
         {
