@@ -231,6 +231,8 @@ public class Sense_ReceiveGift : SenseBase
     IEnumerator SenseResponseDelayed()
     {
         yield return new WaitForSeconds(m_TimeToWatForAIToStopTalking); 
+        // Another sense may have started a line during the wait; the response follows it.
+        while (m_AI.IsSpeaking()) yield return null;
         // The AI may have been deactivated during the wait.
         if(m_AI.IsActive() == false)
         {
