@@ -25,6 +25,16 @@ public class SpeechTests
         Assert.Equal(2, Count(o, "[speech] Other Voice: I did, they keep pressing buttons."));
     }
 
+    [Fact] // G14: Insert switches the backend of the shared synthesis settings
+    public void InsertSwitchesTheBackend()
+    {
+        var o = Game.Run(Game.Play + "log on\npress delete\npress insert\npress delete\n");
+        var first = Regex.Match(o.After("press delete"), "Starting synth on (\\w+)").Groups[1].Value;
+        var second = Regex.Match(o.After("press delete", 2), "Starting synth on (\\w+)").Groups[1].Value;
+        Assert.NotEqual("", first);
+        Assert.Equal(first == "CPU" ? "GPUCompute" : "CPU", second);
+    }
+
     [Fact] // G15: SpeakerInteractable through DialogueManager (one line at a time, missing data, unknown id), BasicInteractable's two branches
     public void InteractablesSpeakTheirLinesOneAtATime()
     {
