@@ -298,6 +298,7 @@ namespace ProjectLingo
 
                     // Fixed bug here where the target velocity was multplied by time.deltaTime. This caused speed problems such as not being able to sprint jump.
                     Vector3 targetVelocity = transform.TransformVector(worldspaceMoveInput) * MaxSpeedOnGround * speedModifier;
+                    if (IsCrouching) targetVelocity *= MaxSpeedCrouchedRatio;
                     // This is an exponential approach rather than a fixed acceleration. At 60 fps
                     // with Acceleration 1, each frame closes about 1.7% of the gap to the target.
                     CharacterVelocity = Vector3.Lerp(CharacterVelocity, targetVelocity, Acceleration * Time.deltaTime);
@@ -307,6 +308,8 @@ namespace ProjectLingo
             // jumping
             if(IsGrounded && m_InputHandler.GetJumpInputDown() && SetCrouchingState(false, false))
             {
+                // Gravity keeps pulling while grounded, so the vertical speed is cancelled first.
+                CharacterVelocity = new Vector3(CharacterVelocity.x, 0f, CharacterVelocity.z);
                 CharacterVelocity += Vector3.up * JumpForce;
 
                 // remember last time we jumped because we need to prevent snapping to ground for a short time
