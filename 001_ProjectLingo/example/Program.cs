@@ -84,6 +84,9 @@ static class Program
             if (text.isActiveAndEnabled && text.text.Length > 0) Out.WriteLine(text.text);
         var ui = UIHost.Screen();
         if (ui.Length > 0) Out.WriteLine(ui.TrimEnd());
+        // The reticule has no text: it shows only when the HUD does, and is printed when active.
+        var hud = UnityEngine.Object.FindFirstObjectByType<PlayerHUD>()?.GetComponent<UIDocument>().rootVisualElement;
+        if (hud != null && hud.style.display != DisplayStyle.None && hud.Q<VisualElement>("reticule").ClassListContains("reticule-active")) Out.WriteLine("[reticule active]");
         Out.WriteLine("--------------");
     }
 
@@ -105,6 +108,8 @@ static class Program
             string state = item is AIController ai ? (ai.IsActive() ? " active" : " dormant") + (ai.IsSpeaking() ? " speaking" : "") : "";
             Out.WriteLine($"  {item.name} at {At(item.transform.position)}{state}");
         }
+        foreach (var pedestal in UnityEngine.Object.FindObjectsByType<PedestalRecedeScript>(FindObjectsSortMode.None))
+            Out.WriteLine($"  {pedestal.name} pillar depths {string.Join(" ", pedestal.GetComponentsInChildren<Transform>().Where(t => t != pedestal.transform).Select(t => t.localScale.z.ToString("F2", CultureInfo.InvariantCulture)))}");
     }
 
     static float Pitch(PlayerCharacterController p)
