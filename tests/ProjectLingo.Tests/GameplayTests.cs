@@ -8,9 +8,9 @@ public class GameplayTests
     static string Move(string key, string seconds) => $"hold {key}\nseconds {seconds}\nrelease {key}\nseconds 5\n";
     const string Key = "mouse 0 -14\npress e\nmouse 0 14\n";
     static readonly string ToAI1 = Move("a", "0.6") + Move("w", "0.75") + "mouse 0 -9\nmouse 0 -1\n";
-    static readonly string AI1ToAI2 = Move("d", "0.6") + Move("w", "0.15"), AI2ToAI1 = Move("a", "0.6") + Move("s", "0.15");
-    static readonly string AI2ToAI3 = Move("d", "0.6") + Move("s", "0.15"), AI3ToAI2 = Move("a", "0.6") + Move("w", "0.15");
-    static readonly string Awake = Key + ToAI1 + "press e\nseconds 3\n" + AI1ToAI2 + "press e\nseconds 3\n" + AI2ToAI3 + "press e\nseconds 3\n";
+    internal static readonly string AI1ToAI2 = Move("d", "0.6") + Move("w", "0.15"), AI2ToAI1 = Move("a", "0.6") + Move("s", "0.15");
+    internal static readonly string AI2ToAI3 = Move("d", "0.6") + Move("s", "0.15"), AI3ToAI2 = Move("a", "0.6") + Move("w", "0.15");
+    internal static readonly string Awake = Key + ToAI1 + "press e\nseconds 3\n" + AI1ToAI2 + "press e\nseconds 3\n" + AI2ToAI3 + "press e\nseconds 3\n";
     const string Guess = "press 1\nseconds 2\nstatus\nscreen\n";
 
     static float[] Player(string status)

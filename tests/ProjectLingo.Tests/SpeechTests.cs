@@ -63,6 +63,42 @@ public class SpeechTests
         Assert.DoesNotContain("[speech] Unit Two", o.After("press e\n", 3) + asleep);
     }
 
+    [Fact] // G14, G15: waking AI1 while AI2 speaks silences AI2 at once; closing the intro drops the narrator's queued lines
+    public void KillAudioStopsTheLineAndDropsTheQueue()
+    {
+        var o = Game.Run(WakeAI2 + "seconds 0.3\nstatus\nmouse -105 0\nhold w\nseconds 0.8\nrelease w\npress e\nframes 2\nstatus\nseconds 40\n");
+        Assert.Contains("AI2 at (0.00, 0.00, 12.00) active speaking", o.After("status"));
+        Assert.Contains("AI1 at (-6.00, 0.00, 10.00) active speaking\n  AI2 at (0.00, 0.00, 12.00) dormant\n", o.After("status", 2));
+        Assert.DoesNotContain("[speech] Unit Two", o.After("press e\n", 3) + o.After("seconds 40"));
+        Assert.Contains("[speech] Narrator Voice: Welcome, ALICE.", o);
+        Assert.DoesNotContain("Objectives:", o);
+    }
+
+    [Fact] // G16: the solved AI takes the inactive pose and white fresnel; its shuffled solved scales reach its spectrum array
+    public void SolvedAIShowsTheInactivePoseAndSolvedScales()
+    {
+        const string Guess = "press 1\nseconds 8\nstatus\n";
+        var o = Game.Run(Game.Play + GameplayTests.Awake + Guess + GameplayTests.AI3ToAI2 + "press e\nseconds 3\n" + Guess + GameplayTests.AI2ToAI1 + "press e\nseconds 3\n" + Guess);
+        int n = Enumerable.Range(1, 3).First(n => o.After("status", n).Contains("PostGame")), ai = 4 - n;
+        Assert.Contains($"AI{ai} shapes 0 0 0 0 100 0 0 0 0 0 0 0 0 fresnel 1.00 1.00 1.00", o.After("status", n));
+        Assert.True(Values(o.After("status", n), "spectrum" + (ai - 1))[0] > 2);
+    }
+
+    [Fact] // G15: a category with no lines gives the error entry, so a guess on an AI whose dialogue lacks its lines is logged
+    public void AGuessCategoryMissingFromTheDataGivesTheErrorEntry()
+    {
+        var bin = Game.NewData();
+        foreach (var f in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
+        {
+            var to = Path.Combine(bin, Path.GetRelativePath(AppContext.BaseDirectory, f));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            if (f.EndsWith(".json")) File.WriteAllText(to, File.ReadAllText(f).Replace("\"Guess", "\"Old"));
+            else File.Copy(f, to);
+        }
+        var o = Game.Run(Game.Play + GameplayTests.Awake + "log on\npress 1\n", null, bin);
+        Assert.Matches("no lines found for (Inc|C)orrectGuess Category", o.After("press 1"));
+    }
+
     [Fact] // G18: ActorPreloader preloads every speaker; a tier without an asset falls back to a lower one
     public void ActorsArePreloadedAndALowTierFallsBack()
     {

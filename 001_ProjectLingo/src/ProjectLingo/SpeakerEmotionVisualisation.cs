@@ -232,8 +232,7 @@ namespace ProjectLingo {
             //Blob is inactive or solved
             if(m_AIState == AIController.AIState.AI_Solved || m_AIState == AIController.AIState.AI_Inactive) {
                 // The colour is written straight to the material, so it snaps to neutral at once.
-                // In AI_Inactive Update does not run, so no smoothing follows. In AI_Solved
-                // UpdateBlendColor keeps easing toward this same neutral target.
+                // In AI_Inactive and AI_Solved Update does not run, so no smoothing follows.
                 m_TargetEmotionColor = new Color(m_EmotionColors[Emotion.NEUTRAL].r, m_EmotionColors[Emotion.NEUTRAL].g, m_EmotionColors[Emotion.NEUTRAL].b);
                 // Accessing .material gives this renderer its own material instance, so other
                 // objects sharing the material are not recoloured.
@@ -293,8 +292,7 @@ namespace ProjectLingo {
 
             do {
                 // Every blend shape, idle ones included, is driven toward 0 except the inactive
-                // shape, which is driven toward 100. This runs alongside Update, and in AI_Solved
-                // Update keeps writing the same shapes each frame.
+                // shape, which is driven toward 100.
                 for (int i = 0; i < m_SkinnedMeshRenderer.sharedMesh.blendShapeCount; i++)
                 {
                     bool isSolvedShape = (i == m_InactiveBlendshapeIndex);
@@ -353,7 +351,7 @@ namespace ProjectLingo {
         void Update()
         {
             // Update idle animations and blendshapes if in correct AIState
-            if (m_AIState == AIController.AIState.AI_Active || m_AIState == AIController.AIState.AI_Solved) {
+            if (m_AIState == AIController.AIState.AI_Active) {
                 CalculateIdleBlendShapes();
                 UpdateBlendshapes();
                 UpdateBlendColor();
