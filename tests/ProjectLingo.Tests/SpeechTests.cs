@@ -108,4 +108,18 @@ public class SpeechTests
             Assert.Contains($"Preload success = True, actor: {actor}, ModuleType: XL", o);
         Assert.Contains("Input created: Basic Voice (XL,", o.After("send"));
     }
+
+    [Fact] // G15: both line solvers, asked of a dialogue database as a caller would (nothing in the game holds one)
+    public void LineSolversGiveACategorysLinesOrTheirOwn()
+    {
+        var db = UnityEngine.Resources.Load<ProjectLingo.DialogueDB>("Dialogue/AI1");
+        var byCategory = UnityEngine.ScriptableObject.CreateInstance<ProjectLingo.DialogueLineSolver_Category>();
+        byCategory.category = "PlayerWalk";
+        Assert.Equal(new[] { 3, 4 }, byCategory.GetLines(db));
+        byCategory.category = "NoSuchCategory";
+        Assert.Empty(byCategory.GetLines(db));
+        var byIds = UnityEngine.ScriptableObject.CreateInstance<ProjectLingo.DialogueLineSolver_LineIDs>();
+        byIds.lineIDs.Add(99);
+        Assert.Equal(new[] { 99 }, byIds.GetLines(db));
+    }
 }
