@@ -86,6 +86,19 @@ public abstract class SenseTimerBase : SenseBase
         }
     }
 
+    /// <summary>
+    /// The angle in degrees between the player's facing and the direction to the AI, compared flat:
+    /// the player's body turns with the view and the camera only adds pitch.
+    /// </summary>
+    protected float PlayerFacingAngleToAI()
+    {
+        Vector3 toAI = m_AI.transform.position - s_PlayerController.transform.position;
+        Vector3 facing = s_PlayerController.transform.forward;
+        toAI.y = 0;
+        facing.y = 0;
+        return Vector3.Angle(facing, toAI);
+    }
+
     protected void RestartTimer(SenseTimerData timer)
     {
         timer.m_SenseTimer = 0;

@@ -29,11 +29,6 @@ public class Sense_PlayerLookingAway : SenseTimerBase
             return false;
         }
 
-        // Compared flat: the player's body turns with the view and the camera only adds pitch.
-        Vector3 toAI = m_AI.transform.position - s_PlayerController.transform.position;
-        Vector3 facing = s_PlayerController.transform.forward;
-        toAI.y = 0;
-        facing.y = 0;
-        return Vector3.Angle(facing, toAI) >= m_LookAwayAngle;
+        return PlayerFacingAngleToAI() >= m_LookAwayAngle;
     }
 }
