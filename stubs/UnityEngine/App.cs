@@ -154,7 +154,6 @@ namespace UnityEngine
             for (i = 6; i < 32; i++) if (s_Names[i] == null) { s_Names[i] = layerName; return i; }
             return -1;
         }
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;

@@ -140,9 +140,8 @@ namespace UnityEngine
     /// <summary>The screen size (1920x1080 unless the host sets another).</summary>
     public static class Screen
     {
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
-        public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+        public static int width { get; } = 1920;
+        public static int height { get; } = 1080;
     }
 
     public sealed class Camera : Behaviour

@@ -13,8 +13,6 @@ namespace UnityEngine
 
         public Transform parent { get => m_Parent; set => SetParent(value, true); }
         public Transform root => m_Parent == null ? this : m_Parent.root;
-        public int childCount => m_Children.Count;
-        public Transform GetChild(int index) => m_Children[index];
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {
@@ -51,7 +49,6 @@ namespace UnityEngine
         Vector3 ScaledLossy(Vector3 p) { var s = lossyScale; return new Vector3(p.x * s.x, p.y * s.y, p.z * s.z); }
         public Vector3 InverseTransformPoint(Vector3 p) => Divide(Quaternion.Inverse(rotation) * (p - position), lossyScale);
         public Vector3 TransformVector(Vector3 v) => rotation * ScaledLossy(v);
-        public Vector3 TransformDirection(Vector3 v) => rotation * v;
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
