@@ -225,6 +225,31 @@ public class SenseBase : MonoBehaviour
     {
     }
 
+    private bool m_HasRespondedWhileMet = false;
+
+    /// <summary>
+    /// One response each time the condition comes true; while the AI is busy it waits, as
+    /// SenseResponse would drop the response.
+    /// </summary>
+    protected void RespondOnceWhileMet(bool conditionMet, float magnitude)
+    {
+        if (!conditionMet)
+        {
+            m_HasRespondedWhileMet = false;
+            return;
+        }
+
+        if (m_HasRespondedWhileMet || m_AI.IsSpeaking() || m_AI.IsInCooldown())
+        {
+            return;
+        }
+
+        m_SenseMagnitude = magnitude;
+        if (m_EnableDebugText) Debug.Log(GetType().ToString() + " - magnitude " + magnitude);
+        SenseResponse();
+        m_HasRespondedWhileMet = true;
+    }
+
     protected void ActivateSenseMessage()
     {
         SenseActivatedMessage msg = GameMessages.SenseActivatedMessage;

@@ -15,8 +15,6 @@ public class Sense_PlayerApproachQuick : SenseBase
     [Tooltip("The player must be within this distance of the AI, in metres.")]
     protected float m_ApproachRange = 10.0f;
 
-    private bool m_HasResponded = false;
-
     public Sense_PlayerApproachQuick()
     {
         m_SenseType = SenseType.PlayerApproachingQuickly;
@@ -32,21 +30,6 @@ public class Sense_PlayerApproachQuick : SenseBase
         // The part of the player's velocity heading for the AI is the rate the distance shrinks.
         float approachSpeed = Vector3.Dot(velocity, toAI.normalized);
 
-        if (m_AI.GetDistanceToPlayer() > m_ApproachRange || approachSpeed < m_ApproachSpeedThreshold)
-        {
-            m_HasResponded = false;
-            return;
-        }
-
-        // One response each approach; SenseResponse would drop it while the AI is busy.
-        if (m_HasResponded || m_AI.IsSpeaking() || m_AI.IsInCooldown())
-        {
-            return;
-        }
-
-        m_SenseMagnitude = approachSpeed;
-        if (m_EnableDebugText) Debug.Log("Sense_PlayerApproachQuick - approach speed " + approachSpeed);
-        SenseResponse();
-        m_HasResponded = true;
+        RespondOnceWhileMet(m_AI.GetDistanceToPlayer() <= m_ApproachRange && approachSpeed >= m_ApproachSpeedThreshold, approachSpeed);
     }
 }

@@ -15,8 +15,6 @@ public class Sense_PlayerWalk : SenseBase
     [Tooltip("The player must be within this distance of the AI, in metres.")]
     protected float m_WalkRange = 10.0f;
 
-    private bool m_HasResponded = false;
-
     public Sense_PlayerWalk()
     {
         m_SenseType = SenseType.PlayerWalk;
@@ -29,22 +27,7 @@ public class Sense_PlayerWalk : SenseBase
         velocity.y = 0;
         float speed = velocity.magnitude;
 
-        if (speed < m_WalkSpeedRange.x || speed > m_WalkSpeedRange.y ||
-            m_AI.GetDistanceToPlayer() > m_WalkRange || !m_AI.GetIsPlayerVisible())
-        {
-            m_HasResponded = false;
-            return;
-        }
-
-        // One response each walk; SenseResponse would drop it while the AI is busy.
-        if (m_HasResponded || m_AI.IsSpeaking() || m_AI.IsInCooldown())
-        {
-            return;
-        }
-
-        m_SenseMagnitude = speed;
-        if (m_EnableDebugText) Debug.Log("Sense_PlayerWalk - speed " + speed);
-        SenseResponse();
-        m_HasResponded = true;
+        RespondOnceWhileMet(speed >= m_WalkSpeedRange.x && speed <= m_WalkSpeedRange.y &&
+            m_AI.GetDistanceToPlayer() <= m_WalkRange && m_AI.GetIsPlayerVisible(), speed);
     }
 }
