@@ -49,12 +49,13 @@ public class SpeechTests
     [Fact] // G16 (and G14's kill): emotion blend shapes and fresnel, the inactive pose, spectrum scales, BlendShapeController
     public void AIFaceAndSpectrumFollowItsSpeech()
     {
-        var o = Game.Run(WakeAI2 + "hold s\nseconds 0.4\nrelease s\nseconds 0.5\nstatus\nseconds 7.5\nstatus\nmouse -75 0\nhold w\nseconds 0.4\nrelease w\npress e\nseconds 1\nstatus\n");
+        var o = Game.Run(WakeAI2 + "hold s\nseconds 0.4\nrelease s\nseconds 0.5\nstatus\nseconds 11.5\nstatus\nmouse -75 0\nhold w\nseconds 0.4\nrelease w\npress e\nseconds 1\nstatus\n");
         var speaking = o.After("status");
         Assert.Contains("AI2 at (0.00, 0.00, 12.00) active speaking", speaking);
         Assert.True(Values(speaking, "spectrum1")[0] > 1.01f && Values(speaking, "spectrum2")[0] < 1.01f);
         var idle = Values(o.After("status", 2), "AI2 shapes");
         Assert.True(idle[0] > 5 && idle[3] > idle[2], "idle shapes move, the fourth fastest");
+        Assert.Equal(0, idle[4]); // the woken unit has left its dormant pose
         Assert.True(idle[13] + idle[14] + idle[15] > 0.5f, "fresnel leaves black");
         var asleep = o.After("status", 3);
         Assert.Contains("AI2 at (0.00, 0.00, 12.00) dormant\n", asleep);
