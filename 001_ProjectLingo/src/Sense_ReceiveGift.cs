@@ -17,8 +17,8 @@ public class Sense_ReceiveGift : SenseBase
 
     private Collider LastColliderToEnterTriggerVolume;
     /// <summary>
-    /// Gifts currently resting in the volume. Only colliders that entered while the player held
-    /// nothing are added here.
+    /// Gifts currently resting in the volume. Only colliders that entered, or were dropped in it,
+    /// while the player held nothing are added here.
     /// </summary>
     private HashSet<Collider> cachedCollidersInVolume;
     /// <summary>
@@ -68,9 +68,20 @@ public class Sense_ReceiveGift : SenseBase
         ProcessCollider(inGift, true);
     }
 
+    // A held gift carried out again is forgotten, so a drop elsewhere is no gift.
+    private void OnTriggerExit(Collider inGift)
+    {
+        if (inGift == cachedPlayerHeldCollider) cachedPlayerHeldCollider = null;
+    }
+
     private void HeldItemDropHandler(HeldItemDroppedMessage itemDroppedMessage)
     {
         if (m_EnableDebugText) Debug.Log("GiftSense::HeldItemDropHandler");
+        // A remembered gift dropped while still in the volume is given now.
+        if (cachedPlayerHeldCollider == null) return;
+        Collider droppedGift = cachedPlayerHeldCollider;
+        cachedPlayerHeldCollider = null;
+        ProcessCollider(droppedGift, true);
     }
     
     /// <summary>
@@ -150,7 +161,7 @@ public class Sense_ReceiveGift : SenseBase
             }
 
             // An item still in the player's hand counts as carried in, not given. It is remembered
-            // but not registered.
+            // and registered when it is dropped in the volume.
             if (m_PlayerCharachterController != null && m_PlayerCharachterController.GetCurrentlyHeldObject() != null)
             {
                 if (m_EnableDebugText) Debug.Log("GiftSense::ProcessCollider - Player is holding item exiting early");
@@ -199,6 +210,8 @@ public class Sense_ReceiveGift : SenseBase
                 // collider was tracked on entry.
                 TrackedGift recivedGift = TractGifts.First(recivedGift => recivedGift.m_gift == inGift.gameObject);
                 m_ResponseDefaultDialogueCategory = recivedGift.m_GiftPickup.GiftInfo.RemoveGiftCategory;
+                // Picked up inside the volume, it is now held in it.
+                cachedPlayerHeldCollider = inGift;
                 if (m_EnableDebugText) Debug.Log("Registered Gift removed - sending response");
 
                 

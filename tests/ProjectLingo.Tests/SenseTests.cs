@@ -25,6 +25,18 @@ public class SenseTests
         Assert.Matches(@"\[speech\] Unit Two: " + line, o);
     }
 
+    [Theory] // a gift carried into the volume is given when dropped there, again when picked up and dropped there; carried out first, it is not
+    [InlineData("", "Oh, a present, that is very kind")]
+    [InlineData("press e\nseconds 8\nmouse 0 -10\npress e\nseconds 3\n", "The same gift 2.00 times")]
+    [InlineData("hold s\nseconds 2\nrelease s\nseconds 1\n", null)]
+    public void AGiftCarriedIntoTheVolumeIsGivenWhenDroppedThere(string then, string line)
+    {
+        var o = Game.Run(Wake + "seconds 2\nhold s\nseconds 1\nrelease s\nseconds 2\nmouse 59.5 -27\npress e\nseconds 0.5\nmouse -59.5 -18\nhold w\nseconds 1.1\nrelease w\nseconds 2\n"
+            + then + "press e\nseconds 8\n");
+        if (line == null) Assert.DoesNotMatch("Unit Two: (Oh, a present|The same gift)", o);
+        else Assert.Contains("[speech] Unit Two: " + line, o);
+    }
+
     [Fact]
     public void ATriggerOnceTimerStopsAndARepeatingOneRestartsWithANewThreshold()
     {
