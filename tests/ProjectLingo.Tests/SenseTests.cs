@@ -6,6 +6,9 @@ public class SenseTests
     /// <summary>Takes the key, walks up to Unit Two and wakes it.</summary>
     const string Wake = Game.Play + "mouse 0 -14\npress e\nseconds 1\nmouse 0 14\nhold w\nseconds 1\nrelease w\nseconds 1\nmouse 0 -10\npress e\n";
 
+    /// <summary>Steps back from Unit Two and picks up the Cube.</summary>
+    const string TakeCube = "seconds 2\nhold s\nseconds 1\nrelease s\nseconds 2\nmouse 59.5 -27\npress e\nseconds 0.5\n";
+
     [Theory]
     [InlineData("seconds 1", @"Good to see you, ALICE, Unit Two is awake\.")]
     [InlineData("seconds 4\nhold s\nseconds 1.5\nrelease s\nseconds 6\nhold leftShift\nhold w\nseconds 1.5", @"Whoa, (1[2-9]|20)\.\d\d metres per second is very fast")]
@@ -16,7 +19,7 @@ public class SenseTests
     [InlineData("seconds 4\nmouse 180 0\nseconds 8", @"Is something more interesting over there\?")]
     [InlineData("seconds 2\nhold s\nseconds 1\nrelease s\nseconds 3\nhold a\nframes 26\nrelease a\nseconds 3\nhold w\nseconds 7.5", @"You have been hiding for [3-9]\.\d\d seconds")]
     [InlineData("seconds 32", @"That is (2\d|3\d)\.\d\d seconds of quiet")]
-    [InlineData("seconds 2\nhold s\nseconds 1\nrelease s\nseconds 2\nmouse 59.5 -27\npress e\nseconds 0.5\nmouse -59.5 27\nhold w\nseconds 1\nrelease w\nseconds 1.5\n"
+    [InlineData(TakeCube + "mouse -59.5 27\nhold w\nseconds 1\nrelease w\nseconds 1.5\n"
         + "press e\nseconds 6\nmouse 0 -58\npress e\nseconds 3\nmouse 0 58\nseconds 0.5\npress e\nseconds 4",
         @"Oh, a present, that is very kind\.\n(.*\n)*.*Should I not have kept that\?\n(.*\n)*.*The same gift 2\.00 times")]
     public void EachSenseMakesTheAwakeAISpeakALineOfItsCategory(string commands, string line)
@@ -31,7 +34,7 @@ public class SenseTests
     [InlineData("hold s\nseconds 2\nrelease s\nseconds 1\n", null)]
     public void AGiftCarriedIntoTheVolumeIsGivenWhenDroppedThere(string then, string line)
     {
-        var o = Game.Run(Wake + "seconds 2\nhold s\nseconds 1\nrelease s\nseconds 2\nmouse 59.5 -27\npress e\nseconds 0.5\nmouse -59.5 -18\nhold w\nseconds 1.1\nrelease w\nseconds 2\n"
+        var o = Game.Run(Wake + TakeCube + "mouse -59.5 -18\nhold w\nseconds 1.1\nrelease w\nseconds 2\n"
             + then + "press e\nseconds 8\n");
         if (line == null) Assert.DoesNotMatch("Unit Two: (Oh, a present|The same gift)", o);
         else Assert.Contains("[speech] Unit Two: " + line, o);
