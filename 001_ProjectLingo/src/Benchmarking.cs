@@ -62,6 +62,7 @@ public class Benchmarking : MonoBehaviour
         if (m_Settings.SkipBenchmarkScene)
         {
             UnityEngine.SceneManagement.SceneManager.LoadScene(ProjectLingo.GameSceneManager.s_baseScene);
+            return;
         }
 
    
@@ -163,6 +164,9 @@ PlayerPrefs.GetInt("BackendType"));
     /// </summary>
     void OnDestroy()
     {
+        // A skipped benchmark scene returns from Start before subscribing.
+        if (engine == null)
+            return;
         engine.OnAudioReceived -= OnAudioPacketReceive;
         engine.OnSynthesisComplete -= OnSynthesisComplete;
     }
@@ -581,7 +585,7 @@ PlayerPrefs.GetInt("BackendType"));
     {
         // The Home key toggles adaptive scheduling on the shared override. This affects every
         // later synthesis.
-        if (Keyboard.current.homeKey.wasPressedThisFrame)
+        if (Keyboard.current != null && Keyboard.current.homeKey.wasPressedThisFrame)
         {
             configOverrideBenchmark.UseAdaptiveScheduling = !configOverrideBenchmark.UseAdaptiveScheduling;
         }
@@ -589,7 +593,7 @@ PlayerPrefs.GetInt("BackendType"));
 
         // The Delete key toggles between a 60 fps cap and uncapped. It then starts a long
         // synthesis on module L with a 0.02 s budget, replacing m_ThespeonInput.
-        if (Keyboard.current.deleteKey.wasPressedThisFrame)
+        if (Keyboard.current != null && Keyboard.current.deleteKey.wasPressedThisFrame)
         {
             if (Application.targetFrameRate == 60)
                 Application.targetFrameRate = -1;
@@ -612,7 +616,7 @@ PlayerPrefs.GetInt("BackendType"));
 
         }
         // The End key only toggles the frame cap and starts no synthesis.
-        if (Keyboard.current.endKey.wasPressedThisFrame)
+        if (Keyboard.current != null && Keyboard.current.endKey.wasPressedThisFrame)
         {
 
             if (Application.targetFrameRate == 60)

@@ -16,6 +16,10 @@ public class BlendShapeController : MonoBehaviour
     public SkinnedMeshRenderer skinnedMeshRenderer;
     public BlendShapeData[] blendShapes;
 
+    // Per shape, the weight this controller last set and the weight it added its modifier to.
+    private float[] m_SetWeights = new float[0];
+    private float[] m_BaseWeights = new float[0];
+
     void OnValidate()
     {
         // Runs in the editor on inspector edits, so the array follows the mesh's blend shape
@@ -28,17 +32,29 @@ public class BlendShapeController : MonoBehaviour
         if (skinnedMeshRenderer == null || blendShapes == null)
             return;
 
+        if (m_SetWeights.Length != blendShapes.Length)
+        {
+            Array.Resize(ref m_SetWeights, blendShapes.Length);
+            Array.Resize(ref m_BaseWeights, blendShapes.Length);
+        }
+
         // Index i is used directly as the mesh blend shape index, so entries must stay in mesh
         // order.
         for (int i = 0; i < blendShapes.Length; i++)
         {
             float existingWeight = skinnedMeshRenderer.GetBlendShapeWeight(i);
+            // A weight that nothing rewrote since this controller set it still holds the last
+            // modifier, so the modifier is added to the weight it was added to then.
+            if (existingWeight == m_SetWeights[i])
+                existingWeight = m_BaseWeights[i];
             float modifier = blendShapes[i].weight;
 
             // Adds to whatever weight is already on the renderer this frame and clamps to 0..100,
             // e.g. 80 + 30 gives 100.
             float finalWeight = Mathf.Clamp(existingWeight + modifier, 0f, 100f);
             skinnedMeshRenderer.SetBlendShapeWeight(i, finalWeight);
+            m_BaseWeights[i] = existingWeight;
+            m_SetWeights[i] = finalWeight;
         }
     }
 

@@ -43,7 +43,10 @@ public class ObjectivesManager : MonoBehaviour
         msgToSend.Clear();
         GameMessageManager.Broadcast(msgToSend);
 
-        // Rebuilt from OrderedObjectives; CompletedObjectives is not emptied here.
+        // Rebuilt from OrderedObjectives; the old completions and the active objective are
+        // dropped, so none of them counts as completed.
+        CompletedObjectives.Clear();
+        m_ActiveObjective = null;
         m_ObjectivesQueue = new Queue<Objective>(OrderedObjectives);
         progressToNextObjective();
     }

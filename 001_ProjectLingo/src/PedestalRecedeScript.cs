@@ -110,13 +110,13 @@ public class PedestalRecedeScript : MonoBehaviour
     {
         float recedeProgress = 0.0f;
         var pillarDefaultScale = pillar.m_Pillar.transform.localScale;
-        // The target is built from this pedestal's scale, not the pillar's, with Z flattened to 0.
-        var pillarTargetScale = Vector3.Scale(m_DefaultScale, new Vector3(1.0f, 1.0f, 0.0f));
+        // The target keeps the pillar's own X and Y scale, with Z flattened to 0.
+        var pillarTargetScale = Vector3.Scale(pillarDefaultScale, new Vector3(1.0f, 1.0f, 0.0f));
 
         yield return new WaitForSeconds(pillar.m_InitialDelay);
         while (recedeProgress < 1.0f)
         {
-            yield return new WaitForSeconds(Time.deltaTime);
+            yield return null;
 
             // Progress advances by deltaTime / duration. A duration of 0 gives infinity, which the
             // Min clamps, so the pillar snaps flat in one step.

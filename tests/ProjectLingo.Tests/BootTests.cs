@@ -50,7 +50,7 @@ public class BootTests
         Assert.Contains("[Press Enter or Space to continue]\nTargetFrameTime: 0.0167, TargetBudgetTime: 0.0003", o.After("screen"));
         Assert.Contains("quality Low: HighQualityEffects off", o.After("status"));
         File.WriteAllText(Path.Combine(bin, "Assets", "StreamingAssets", "BenchmarkSettings.json"), "{\"SkipBenchmarkScene\": true}");
-        Assert.Contains("scenes: baseScene", Game.Run("log off\nframes 3\nstatus\n", null, bin));
+        Assert.Contains("scenes: baseScene, MainMenu\n", Game.Run("log off\nseconds 12\nstatus\n", null, bin)); // no benchmark art or bench left running
     }
 
     [Fact]

@@ -60,7 +60,7 @@ public class SpeechTests
         var asleep = o.After("status", 3);
         Assert.Contains("AI2 at (0.00, 0.00, 12.00) dormant\n", asleep);
         Assert.Matches(@"AI2 shapes 0 0 0 0 9\d 0 0 0 0 0 0 0 0 fresnel 1.00 1.00 1.00", asleep);
-        Assert.Contains("Display shapes 100 0 ", asleep);
+        Assert.Contains("Display shapes 30 0 ", asleep); // its weights held, not added again each frame
         Assert.DoesNotContain("[speech] Unit Two", o.After("press e\n", 3) + asleep);
     }
 

@@ -40,12 +40,13 @@ namespace ProjectLingo {
 		}
 
 		/// <summary>
-		/// Does nothing if the delegate was never added. The lookup entry is not removed here, so
-		/// the same delegate cannot be added again afterwards.
+		/// Does nothing if the delegate was never added. The lookup entry is removed too, so the
+		/// same delegate can be added again afterwards.
 		/// </summary>
 		public static void removeListener<T>(UnityAction<T> message) where T : GameMessage {
 			UnityAction<GameMessage> value;
 			if (sMessageLookups.TryGetValue(message, out value) && sMessages.TryGetValue(typeof(T), out var value2)) {
+				sMessageLookups.Remove(message);
 				value2 = (UnityAction<GameMessage>)Delegate.Remove(value2, value);
 				sMessages[typeof(T)] = value2;
 				// Delegate.Remove returns null when the last handler goes, and the empty key is

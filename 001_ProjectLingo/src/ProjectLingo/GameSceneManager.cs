@@ -174,12 +174,18 @@ namespace ProjectLingo {
 			if (scene.IsValid() == false || scene.isLoaded == false || loadSceneMessage.ForceLoad) {
 				
 				if (loadSceneMessage.BlockingLoad) {
-					// A synchronous load does not finish until the next frame, so the scene looked
-					// up just after may not be loaded yet.
+					// A synchronous load does not finish until the next frame, so the callback
+					// waits for the scene's sceneLoaded event.
 					SceneManager.LoadScene(loadSceneMessage.SceneName, loadSceneMessage.loadMode);
 					if (loadSceneMessage.callbackFct != null) {
-						scene = SceneManager.GetSceneByName(loadSceneMessage.SceneName);
-						loadSceneMessage.callbackFct(scene);
+						var callback = loadSceneMessage.callbackFct;
+						string sceneName = loadSceneMessage.SceneName;
+						void OnLoaded(Scene loaded, LoadSceneMode mode) {
+							if (loaded.name != sceneName) return;
+							SceneManager.sceneLoaded -= OnLoaded;
+							callback(loaded);
+						}
+						SceneManager.sceneLoaded += OnLoaded;
 
 						// Clear only runs when a callback exists, so payloads sent without a
 						// callback keep their fields.

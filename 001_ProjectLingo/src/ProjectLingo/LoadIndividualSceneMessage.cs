@@ -46,8 +46,9 @@ namespace ProjectLingo {
 		/// </summary>
 		public delegate void CallbackType(UnityEngine.SceneManagement.Scene loadedScene);
 		/// <summary>
-		/// Receives the scene looked up by name after loading. The scene manager calls Clear right
-		/// after the callback, so the payload should not be read afterwards.
+		/// Receives the scene once it has loaded. The scene manager calls Clear right after the
+		/// callback (for a blocking load, once it has kept the callback), so the payload should not
+		/// be read afterwards.
 		/// </summary>
 		public CallbackType callbackFct = null;
 

@@ -117,10 +117,13 @@ namespace ProjectLingo {
 
         bool m_localPause = false;
         bool KillCurrentAudio = false;
+        // Set by a kill and cleared by the next request, so packets that the killed synthesis
+        // still sends are dropped.
+        bool m_SynthesisKilled = false;
         void Update() {
             // Insert switches the backend between CPU and GPUCompute. Any other backend is left
             // unchanged.
-            if (Keyboard.current.insertKey.wasPressedThisFrame) {
+            if (Keyboard.current != null && Keyboard.current.insertKey.wasPressedThisFrame) {
                 if (configOverride.PreferredBackendType == Unity.InferenceEngine.BackendType.GPUCompute) {
                     configOverride.PreferredBackendType = Unity.InferenceEngine.BackendType.CPU;
                 } else if (configOverride.PreferredBackendType == Unity.InferenceEngine.BackendType.CPU) {
@@ -131,7 +134,9 @@ namespace ProjectLingo {
             // A kill is only flagged from outside. It is applied here: queued samples are dropped
             // and the speaking state is reset without firing the finished callback or a message.
             if (KillCurrentAudio) {
-                    m_AudioData.Clear();
+                    lock (m_AudioData) {
+                        m_AudioData.Clear();
+                    }
 
                     KillCurrentAudio = false;
                     m_AudioPlaying = false;
@@ -201,7 +206,7 @@ namespace ProjectLingo {
                 ThespeonInputSegment input = new ThespeonInputSegment(segment.Line, null, null, segment.emotion, segment.isCustomPhonemized);
                 inputs.Add(input);
                 //speechrate adjusted per char
-                float time = (float)addedChars / (float)totalNrChars;
+                float time = totalNrChars > 0 ? (float)addedChars / (float)totalNrChars : 0f;
                 // Only the first key value of each segment's speed and loudness curve is used,
                 // placed where that segment starts on the 0 to 1 timeline.
                 Keyframe k = new Keyframe(time, segment.speed.keys[0].value,float.PositiveInfinity, float.PositiveInfinity); //Since our curve only uses square waves, we use infinity for both incoming and outgoing slopes.
@@ -221,6 +226,7 @@ namespace ProjectLingo {
             // Benchmarking settings are fetched again for every request, overwriting
             // configOverride.
             configOverride = Benchmarking.GetThespeonSettings();
+            m_SynthesisKilled = false;
             m_ThespeonEngine.Synthesize(m_Input, "SampleSynthesisSession",configOverride);
             // Set before the broadcast so isSpeaking reports true.
             m_AudioPlaying = true;
@@ -233,10 +239,10 @@ namespace ProjectLingo {
 
         /// <summary>
         /// This may run off the main thread, so m_AudioData is touched only under its lock. While a
-        /// kill is pending, arriving packets are discarded.
+        /// kill is pending, or the synthesis was killed, arriving packets are discarded.
         /// </summary>
         void OnAudioPacketReceive(string synthID, float[] data) {
-            if (KillCurrentAudio) {
+            if (KillCurrentAudio || m_SynthesisKilled) {
                 lock (m_AudioData) {
                     m_AudioData.Clear();
                 }
@@ -307,6 +313,7 @@ namespace ProjectLingo {
         /// </summary>
         public void KillAudio() {
             KillCurrentAudio = true;
+            m_SynthesisKilled = true;
         }
     }
 
