@@ -160,7 +160,8 @@ public class DialogueManager : MonoBehaviour
             if (closeIndex == -1) // no closing char found
             {
                 Debug.LogWarning("<color=red>Error: </color>DialogueManager::ProcessLineWithCustomdata:: Closing Identifier not found.");
-                // Text from the unmatched { onward is dropped from the output.
+                // The text before the unmatched { is kept; from the { onward it is dropped.
+                outputLine.Append(lineWorker, 0, openIndex);
                 break;
             }
 

@@ -49,9 +49,8 @@ public class RotatorScript : MonoBehaviour
             }
         }
 
-        // Euler angles are scaled along the axis. With the default 3 s and the up axis, that is
-        // 120 degrees per second about Y.
-        Quaternion rotation = Quaternion.Euler(m_RotatorAxis * Time.deltaTime * 360.0f / m_TimeToRotateFully);
+        // Turns about the axis. With the default 3 s, that is 120 degrees per second.
+        Quaternion rotation = Quaternion.AngleAxis(Time.deltaTime * 360.0f / m_TimeToRotateFully, m_RotatorAxis);
         switch (m_RotationType)
         {
             case (RotationType.Global):

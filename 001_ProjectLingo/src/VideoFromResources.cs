@@ -87,10 +87,12 @@ public class VideoFromResources : MonoBehaviour
     private IEnumerator PlayVideo()
     {
         m_rawImage.enabled = true;
+        m_hasLoooped = false;
         m_Player.Play();
 
-        // m_Player.time is in seconds, so the default shows m_Done one second into playback.
-        while(m_Player.time < m_delayToShowButton)
+        // m_Player.time is in seconds, so the default shows m_Done one second into playback, or
+        // at the clip's end when it is shorter.
+        while(m_Player.time < m_delayToShowButton && !m_hasLoooped)
         {
             yield return null;
         }

@@ -97,6 +97,12 @@ namespace UnityEngine
         // Rotates about z, then x, then y (world axes), as the engine's Euler convention.
         public static Quaternion Euler(float x, float y, float z) => Axis(y, 1) * Axis(x, 0) * Axis(z, 2);
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
+        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        {
+            float h = angle * Mathf.Deg2Rad * 0.5f, s = MathF.Sin(h);
+            Vector3 n = axis.normalized;
+            return new Quaternion(n.x * s, n.y * s, n.z * s, MathF.Cos(h));
+        }
         public static Quaternion Inverse(Quaternion q)
         {
             float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;

@@ -262,6 +262,8 @@ namespace UnityEngine.Rendering
             var copy = (float[])values.Clone();
             m_Commands.Add(() => Shader.SetGlobalFloatArray(propertyName, copy));
         }
+
+        public void Release() => m_Commands.Clear();
     }
 }
 

@@ -187,8 +187,11 @@ namespace ProjectLingo
                 loadMessage.callbackFct += PauseSceneLoaded;
                 //Send the Load out
                 GameMessageManager.Broadcast(loadMessage);
+                // Kept while it loads, so a toggle before the load ends does not load it again;
+                // PauseSceneLoaded then applies the latest pause state.
+                m_PauseScene = SceneManager.GetSceneByName(m_GameSceneManager.pauseScene);
             }
-            else //We already have the scene, enable or disable it based on the paused message
+            else if (m_PauseScene.isLoaded) //We already have the scene, enable or disable it based on the paused message
             {
                 foreach (GameObject obj in m_PauseScene.GetRootGameObjects())
                 {
@@ -475,6 +478,10 @@ namespace ProjectLingo
             if (Scene.name.Equals(m_GameSceneManager.pauseScene))
             {
                 m_PauseScene = Scene;
+                foreach (GameObject obj in m_PauseScene.GetRootGameObjects())
+                {
+                    obj.SetActive(g_GamePaused);
+                }
             }
         }
 

@@ -46,7 +46,7 @@ namespace ProjectLingo
 
         private void Update()
         {
-            if(Keyboard.current.iKey.wasPressedThisFrame)
+            if(Keyboard.current != null && Keyboard.current.iKey.wasPressedThisFrame)
             {
                 howToPlay.style.display = howToPlay.style.display == DisplayStyle.Flex ? DisplayStyle.None : DisplayStyle.Flex;
             }

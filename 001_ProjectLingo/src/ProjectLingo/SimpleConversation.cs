@@ -40,12 +40,11 @@ namespace ProjectLingo
 
         public void StartConversation() 
         {
-            // Marked active even when the queue is empty, and then it stays active because no
-            // callback will fire to clear it.
-            m_active = true;
+            // Marked active only when a line is sent, as only a sent line's callback clears it.
             SerializedKeyValuePair<string, SpeakLinesMessage.SegmentInfo> dequeuedPair;
             if (SpokenLinesQueue.TryDequeue(out dequeuedPair))
             {
+                m_active = true;
                 // The shared message instance is reused, so it is cleared before each line to drop
                 // the previous segments and speaker tag.
                 SpeakLinesMessage message = GameMessages.SpeakLinesMessage;

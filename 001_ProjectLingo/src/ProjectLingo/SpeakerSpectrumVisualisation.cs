@@ -220,6 +220,7 @@ namespace ProjectLingo
             cmd.SetGlobalFloatArray("_SpeakerSpectrumScales" + m_index.ToString(), m_floatArray);
 
             Graphics.ExecuteCommandBuffer(cmd);
+            cmd.Release();
         }
 
         private void CompressSpectrumData()
