@@ -58,7 +58,7 @@ public sealed class ConditionalBranch : pb::IMessage<ConditionalBranch>
     return new ConditionalBranch(this);
   }
 
-  /// <summary>Field number for the "conditionId" field.</summary>
+  /// <summary>Field number for the "condition_id" field.</summary>
   public const int ConditionIdFieldNumber = 1;
   /// <summary>
   /// Defaults to empty rather than null. The encoder treats an empty id as unset and omits it.
@@ -75,7 +75,7 @@ public sealed class ConditionalBranch : pb::IMessage<ConditionalBranch>
     }
   }
 
-  /// <summary>Field number for the "thenFlow" field.</summary>
+  /// <summary>Field number for the "then_flow" field.</summary>
   public const int ThenFlowFieldNumber = 2;
   /// <summary>
   /// 18 is the wire tag for field 2 with length-delimited type: (2 &lt;&lt; 3) | 2.
@@ -89,7 +89,7 @@ public sealed class ConditionalBranch : pb::IMessage<ConditionalBranch>
     get { return thenFlow_; }
   }
 
-  /// <summary>Field number for the "elseFlow" field.</summary>
+  /// <summary>Field number for the "else_flow" field.</summary>
   public const int ElseFlowFieldNumber = 3;
   /// <summary>
   /// 26 is the wire tag for field 3 with length-delimited type: (3 &lt;&lt; 3) | 2.

@@ -89,7 +89,7 @@ public sealed class Loop : pb::IMessage<Loop>
     get { return subgraph_; }
   }
 
-  /// <summary>Field number for the "conditionId" field.</summary>
+  /// <summary>Field number for the "condition_id" field.</summary>
   public const int ConditionIdFieldNumber = 3;
   private string conditionId_ = "";
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -101,7 +101,7 @@ public sealed class Loop : pb::IMessage<Loop>
     }
   }
 
-  /// <summary>Field number for the "iterationVarName" field.</summary>
+  /// <summary>Field number for the "iteration_var_name" field.</summary>
   public const int IterationVarNameFieldNumber = 4;
   private string iterationVarName_ = "";
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -113,7 +113,7 @@ public sealed class Loop : pb::IMessage<Loop>
     }
   }
 
-  /// <summary>Field number for the "maxIterations" field.</summary>
+  /// <summary>Field number for the "max_iterations" field.</summary>
   public const int MaxIterationsFieldNumber = 5;
   /// <summary>
   /// An unsigned value, so a negative cap cannot be represented. Zero is skipped when encoding and

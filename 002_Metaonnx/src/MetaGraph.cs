@@ -62,7 +62,7 @@ public sealed class MetaGraph : pb::IMessage<MetaGraph>
       return new MetaGraph(this);
     }
 
-    /// <summary>Field number for the "node" field.</summary>
+    /// <summary>Field number for the "nodes" field.</summary>
     public const int NodesFieldNumber = 1;
     private static readonly pb::FieldCodec<global::Metaonnx.Node> _repeated_nodes_codec
         = pb::FieldCodec.ForMessage(10, global::Metaonnx.Node.Parser);
