@@ -340,8 +340,7 @@ public class AIController : MonoBehaviour, IInteractable
     public void SetAIActiveListener(SetAIActiveMessage SetAIActiveMsg)
     {
         // A message carrying another unit's tag deactivates this one.
-        bool active = SetAIActiveMsg.speakerTag == m_AISpeaker.SpeakerTag;
-        if (active)
+        if (SetAIActiveMsg.speakerTag == m_AISpeaker.SpeakerTag)
         {
             SetAIIAsActive(true);
         }
@@ -408,12 +407,11 @@ public class AIController : MonoBehaviour, IInteractable
     void UpdateIsPlayerVisible ()
     {
         Vector3 raycastOrigin = gameObject.transform.position;
-        // This is a direction vector, not an end point; its magnitude limits the ray so geometry
-        // behind the player does not count.
-        Vector3 raycastEnd = playerController.gameObject.transform.position - raycastOrigin;
+        // Its magnitude limits the ray so geometry behind the player does not count.
+        Vector3 raycastDirection = playerController.gameObject.transform.position - raycastOrigin;
         // Only the Environment layer blocks sight, so other colliders between the AI and the
         // player are ignored.
-        bool rayBlocked = Physics.Raycast(raycastOrigin, raycastEnd, out RaycastHit hit, raycastEnd.magnitude, LayerMask.GetMask("Environment"));
+        bool rayBlocked = Physics.Raycast(raycastOrigin, raycastDirection, out RaycastHit hit, raycastDirection.magnitude, LayerMask.GetMask("Environment"));
 
         m_IsPlayerVisible = !rayBlocked;
       
@@ -477,15 +475,15 @@ public class AIController : MonoBehaviour, IInteractable
         }
         else
         {
-            string[] userNameFactory = null;
+            string[] customData = null;
             if (line.hasCustomData)
             {
                 // The user name goes in only when the line declares custom data.
-                userNameFactory = new string[] { GameFlowManager.g_UserName };
+                customData = new string[] { GameFlowManager.g_UserName };
             }
 
             line.speakerTag = m_AISpeaker.SpeakerTag;
-            DialogueManager.QueueLine(line.speakerTag, line, userNameFactory);
+            DialogueManager.QueueLine(line.speakerTag, line, customData);
 
             // Call solved and reset script
             if (m_SolvedCoroutine == null)

@@ -199,7 +199,7 @@ PlayerPrefs.GetInt("BackendType"));
         // whatever the shared override already holds.
         if (a_Index == 0)
         {
-            Debug.Log("Loading values: Quality: " + $"{a_Index}" + $", BackendType: " + (BackendType)PlayerPrefs.GetInt("BackendType"));
+            Debug.Log("Loading values: Quality: " + a_Index + ", BackendType: " + (BackendType)PlayerPrefs.GetInt("BackendType"));
             configOverrideBenchmark.TargetFrameTime = PlayerPrefs.GetFloat("TargetFrameTime");
             // The stored headroom is reduced by SubtractBudget and then clamped to
             // [BudgetClampMin, BudgetClampMax]. With the defaults, a stored 0.003333 gives
@@ -210,7 +210,7 @@ PlayerPrefs.GetInt("BackendType"));
         else if (a_Index == 1)
         {
 
-            Debug.Log("Loading values: Quality: " + $"{a_Index}" + $", BackendType: " + (BackendType)PlayerPrefs.GetInt("BackendType"));
+            Debug.Log("Loading values: Quality: " + a_Index + ", BackendType: " + (BackendType)PlayerPrefs.GetInt("BackendType"));
             configOverrideBenchmark.TargetFrameTime = PlayerPrefs.GetFloat("TargetFrameTimeLow");
             configOverrideBenchmark.TargetBudgetTime = Mathf.Clamp(PlayerPrefs.GetFloat("TargetBudgetTimeLow") - _Settings.SubtractBudget, _Settings.BudgetClampMin, _Settings.BudgetClampMax);
         }
@@ -285,8 +285,8 @@ PlayerPrefs.GetInt("BackendType"));
         m_DebugText.text += "\n" + Time.realtimeSinceStartup.ToString("F1") + " - Starting test \n";
         yield return new WaitForSeconds(0.5f);
         {
-            float renderTimeHighFPS = 0f;
-            float renderTimeLowFPS = 0f;
+            float fpsHigh = 0f;
+            float fpsLow = 0f;
             int chosenQualityLevel = 0;
 
             float targetBudgetTimeHigh = 0.05f;
@@ -295,15 +295,15 @@ PlayerPrefs.GetInt("BackendType"));
             float targetFrameTimeLow = 0.016666f;
             float inferenceOnlyTimeCPU = 1000f;
             float inferenceOnlyTimeGPU = 1000f;
-            BackendType computemode = BackendType.CPU;
+            BackendType backendType = BackendType.CPU;
 
             // Vendor matching is case-insensitive, and any vendor string containing "amd" or "ati"
             // counts as AMD.
             bool isAmd = ((SystemInfo.graphicsDeviceVendor.ToLower().Contains("amd")
                     || SystemInfo.graphicsDeviceVendor.ToLower().Contains("ati")));
 
-            int frameCount = 0;
-            float frameTime = 0f;
+            int startFrameCount = 0;
+            float startTime = 0f;
 
             for (int pass = 0; pass < 5; pass++)
             {
@@ -313,23 +313,23 @@ PlayerPrefs.GetInt("BackendType"));
                     yield return new WaitForSeconds(0.5f);
                     Debug.Log("Testing FPS on High");
                     m_TechnoBabble.text = $"{Time.frameCount}_Pass 1 Initializing...";
-                    frameCount = Time.renderedFrameCount;
+                    startFrameCount = Time.renderedFrameCount;
                     yield return new WaitForSecondsRealtime(1f);
                     // Frames rendered during one real-time second give the frame rate directly.
                     // This works because targetFrameRate was set to -1, so rendering is uncapped.
-                    renderTimeHighFPS = Time.renderedFrameCount - frameCount;
+                    fpsHigh = Time.renderedFrameCount - startFrameCount;
 
 
-                    Debug.Log($"FPS: {renderTimeHighFPS}");
-                    m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - {renderTimeHighFPS} FPS on High \n";
-                    m_TechnoBabble.text = $"{Time.frameCount}... Sufficient Data accumulated: {renderTimeHighFPS}";
+                    Debug.Log($"FPS: {fpsHigh}");
+                    m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - {fpsHigh} FPS on High \n";
+                    m_TechnoBabble.text = $"{Time.frameCount}... Sufficient Data accumulated: {fpsHigh}";
                 }
                 else if (pass == 1)
                 {
                     // Below 62 fps on High, quality level 1 is chosen and stored. Otherwise level
                     // 0 is stored. The stored index is read back by Start on runs that skip the
                     // benchmark.
-                    if (renderTimeHighFPS < 62)
+                    if (fpsHigh < 62)
                     {
                         chosenQualityLevel = 1; //we want low quality if the fps is low on high
                         PlayerPrefs.SetInt("QualityIndex", chosenQualityLevel); //use this on highest level if able when not benchmarking
@@ -346,22 +346,22 @@ PlayerPrefs.GetInt("BackendType"));
                     QualitySettings.SetQualityLevel(1); //first init at lowest quality level
                     yield return new WaitForSeconds(0.5f);
 
-                    frameCount = Time.renderedFrameCount;
+                    startFrameCount = Time.renderedFrameCount;
                     yield return new WaitForSecondsRealtime(1f);
-                    renderTimeLowFPS = Time.renderedFrameCount - frameCount;
+                    fpsLow = Time.renderedFrameCount - startFrameCount;
 
-                    Debug.Log($"FPS: {renderTimeLowFPS}");
-                    m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - {renderTimeLowFPS} FPS on LOW \n";
-                    m_TechnoBabble.text = $"{Time.frameCount}_Found: {renderTimeLowFPS}";
+                    Debug.Log($"FPS: {fpsLow}");
+                    m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - {fpsLow} FPS on LOW \n";
+                    m_TechnoBabble.text = $"{Time.frameCount}_Found: {fpsLow}";
 
 
 
                     // Below 30 fps even on Low, the loop ends here and the later passes never run.
                     // Budget, frame-time and backend keys are then not written, so the next Start
                     // benchmarks again.
-                    if (renderTimeLowFPS < 30) // less than unplayable
+                    if (fpsLow < 30) // less than unplayable
                     {
-                        m_statsPrintout.text = $"FPS High: {renderTimeHighFPS} , FPS Low: {renderTimeLowFPS} ";
+                        m_statsPrintout.text = $"FPS High: {fpsHigh} , FPS Low: {fpsLow} ";
                         m_BenchInfo.SetActive(false);
                         m_CompTooBad.SetActive(true);
                         break;
@@ -371,7 +371,7 @@ PlayerPrefs.GetInt("BackendType"));
                 {
                     if (pass == 2) // first grab the times on the main thread
                     {
-                        if (renderTimeHighFPS < 60)
+                        if (fpsHigh < 60)
                         {
                             targetFrameTimeHigh = 0.033333335f;
                             m_TechnoBabble.text = $"{Time.frameCount}_Inadequacies detected";
@@ -386,15 +386,15 @@ PlayerPrefs.GetInt("BackendType"));
                         // 0.013333 = 0.003333 s per frame. At 45 fps the target becomes 0.033333,
                         // giving 0.033333 - 0.022222 = 0.011111 s. When the machine is slower than
                         // the target, the result floors at 0.0001.
-                        targetBudgetTimeHigh = Mathf.Clamp(targetFrameTimeHigh - (1 / (renderTimeHighFPS)), 0.0001f, 1f);
-                        Debug.Log("target = " + targetFrameTimeHigh + " - " + 1 / (renderTimeHighFPS) + " headroom = " + targetBudgetTimeHigh);
+                        targetBudgetTimeHigh = Mathf.Clamp(targetFrameTimeHigh - (1 / (fpsHigh)), 0.0001f, 1f);
+                        Debug.Log("target = " + targetFrameTimeHigh + " - " + 1 / (fpsHigh) + " headroom = " + targetBudgetTimeHigh);
                         m_TechnoBabble.text = $"{Time.frameCount}_Temporal Space Allowance(Adjusted): {targetBudgetTimeHigh}";
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - targetFrameTime: {targetFrameTimeHigh} \n";
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - targetBudgetTime: {targetBudgetTimeHigh} \n";
                         PlayerPrefs.SetFloat("TargetFrameTime", targetFrameTimeHigh);
                         PlayerPrefs.SetFloat("TargetBudgetTime", targetBudgetTimeHigh);
 
-                        if (renderTimeLowFPS < 60)
+                        if (fpsLow < 60)
                         {
                             targetFrameTimeLow = 0.033333335f;
                             m_TechnoBabble.text = $"{Time.frameCount}_Inadequacies detected";
@@ -404,8 +404,8 @@ PlayerPrefs.GetInt("BackendType"));
                             targetFrameTimeLow = 0.016666668f; // fps achieved its 60
                             m_TechnoBabble.text = $"{Time.frameCount}_Abundances detected...";
                         }
-                        targetBudgetTimeLow = Mathf.Clamp(targetFrameTimeLow - (1 / (renderTimeLowFPS)), 0.0001f, 1f);
-                        Debug.Log("target = " + targetFrameTimeLow + " - " + 1 / (renderTimeLowFPS) + " headroom = " + targetBudgetTimeLow);
+                        targetBudgetTimeLow = Mathf.Clamp(targetFrameTimeLow - (1 / (fpsLow)), 0.0001f, 1f);
+                        Debug.Log("target = " + targetFrameTimeLow + " - " + 1 / (fpsLow) + " headroom = " + targetBudgetTimeLow);
 
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - targetFrameTimeLow: {targetFrameTimeLow} \n";
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - targetBudgetTimeLow: {targetBudgetTimeLow} \n";
@@ -440,8 +440,8 @@ PlayerPrefs.GetInt("BackendType"));
                         Debug.Log("Preload success = " + preloadSuccess);
                         engine.Synthesize(m_ThespeonInput, "SampleSynthesisSession", configOverrideBenchmark);
 
-                        frameTime = Time.realtimeSinceStartup;
-                        frameCount = Time.renderedFrameCount;
+                        startTime = Time.realtimeSinceStartup;
+                        startFrameCount = Time.renderedFrameCount;
 
                         // The loop yields once per frame until OnSynthesisComplete sets
                         // m_DoneWithPass. The timed span starts after Synthesize returns, so the
@@ -453,11 +453,11 @@ PlayerPrefs.GetInt("BackendType"));
 
                        
 
-                        int renderTime = Time.renderedFrameCount - frameCount;
-                        inferenceOnlyTimeCPU = Time.realtimeSinceStartup - frameTime;
+                        int framesRendered = Time.renderedFrameCount - startFrameCount;
+                        inferenceOnlyTimeCPU = Time.realtimeSinceStartup - startTime;
                         // This is the frame rate kept during synthesis: frames rendered divided by
                         // elapsed seconds. For example, 90 frames over 1.5 s gives 60 fps.
-                        float fpsRes = renderTime / inferenceOnlyTimeCPU;
+                        float fpsRes = framesRendered / inferenceOnlyTimeCPU;
                         Debug.Log($"Inference on CPU Took {inferenceOnlyTimeCPU} at {fpsRes} fps");
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - Inference on CPU Took {inferenceOnlyTimeCPU} at {fpsRes} fps \n";
                         m_TechnoBabble.text = $"{Time.frameCount}_ResponseTime Found: {inferenceOnlyTimeCPU}";
@@ -498,17 +498,17 @@ PlayerPrefs.GetInt("BackendType"));
                         Debug.Log("Preload success = " + preloadSuccess);
                         engine.Synthesize(m_ThespeonInput, "SampleSynthesisSession", configOverrideBenchmark);
 
-                        frameTime = Time.realtimeSinceStartup;
-                        frameCount = Time.renderedFrameCount;
+                        startTime = Time.realtimeSinceStartup;
+                        startFrameCount = Time.renderedFrameCount;
 
                         while (!m_DoneWithPass)
                         {
                             yield return false;
                         }
 
-                        int renderTime = Time.renderedFrameCount - frameCount;
-                        inferenceOnlyTimeGPU = Time.realtimeSinceStartup - frameTime;
-                        float fpsRes = renderTime / inferenceOnlyTimeGPU;
+                        int framesRendered = Time.renderedFrameCount - startFrameCount;
+                        inferenceOnlyTimeGPU = Time.realtimeSinceStartup - startTime;
+                        float fpsRes = framesRendered / inferenceOnlyTimeGPU;
                         Debug.Log($"Inference on GPU Took {inferenceOnlyTimeGPU} at {fpsRes} fps");
                         m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - Inference on GPU Took {inferenceOnlyTimeGPU} at {fpsRes} fps \n";
                         m_TechnoBabble.text = $"{Time.frameCount}_ResponseTime Found: {inferenceOnlyTimeGPU}";
@@ -518,22 +518,22 @@ PlayerPrefs.GetInt("BackendType"));
                         // is what Apply and GetThespeonSettings read later.
                         if (!isAmd && inferenceOnlyTimeGPU < inferenceOnlyTimeCPU)
                         {
-                            computemode = BackendType.GPUCompute;
+                            backendType = BackendType.GPUCompute;
                             Debug.Log("Setting GPUCompute as backend");
                         }
                         else
                         {
-                            computemode = BackendType.CPU;
+                            backendType = BackendType.CPU;
                             Debug.Log("Setting CPU as backend");
                         }
-                        PlayerPrefs.SetInt("BackendType", (int)computemode);
-                        configOverrideBenchmark.PreferredBackendType = computemode;
+                        PlayerPrefs.SetInt("BackendType", (int)backendType);
+                        configOverrideBenchmark.PreferredBackendType = backendType;
 
-                        m_statsPrintout.text = $"FPS High: {renderTimeHighFPS.ToString("F0")}" +
-                            $" ({targetBudgetTimeHigh.ToString("F4")}), FPS Low: {renderTimeLowFPS.ToString("F0")} " +
-                            $"({targetBudgetTimeLow.ToString("F4")}), Quality Level: {chosenQualityLevel}, BackendType: {computemode.ToString()} ";
+                        m_statsPrintout.text = $"FPS High: {fpsHigh.ToString("F0")}" +
+                            $" ({targetBudgetTimeHigh.ToString("F4")}), FPS Low: {fpsLow.ToString("F0")} " +
+                            $"({targetBudgetTimeLow.ToString("F4")}), Quality Level: {chosenQualityLevel}, BackendType: {backendType.ToString()} ";
 
-                        m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - Quality Level: {chosenQualityLevel} {computemode.ToString()} \n";
+                        m_DebugText.text += $"{Time.realtimeSinceStartup.ToString("F1")} - Quality Level: {chosenQualityLevel} {backendType.ToString()} \n";
                         // The quality level used for the measurements is switched back to the
                         // chosen one only after all passes finish.
                         QualitySettings.SetQualityLevel(chosenQualityLevel);

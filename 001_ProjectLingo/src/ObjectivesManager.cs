@@ -13,7 +13,7 @@ public class ObjectivesManager : MonoBehaviour
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
     {
-        GameMessageManager.AddListener<ObjectivesResetMessage>(OnRestListener);
+        GameMessageManager.AddListener<ObjectivesResetMessage>(OnResetListener);
         foreach (Objective objective in OrderedObjectives)
         {
             // Null entries are only logged, they still go through the queue.
@@ -26,7 +26,7 @@ public class ObjectivesManager : MonoBehaviour
 
     private void OnDestroy()
     {
-        GameMessageManager.removeListener<ObjectivesResetMessage>(OnRestListener);
+        GameMessageManager.removeListener<ObjectivesResetMessage>(OnResetListener);
     }
 
     // Update is called once per frame
@@ -120,7 +120,7 @@ public class ObjectivesManager : MonoBehaviour
         return m_ActiveObjective.m_Description;
     }
 
-    private void OnRestListener(ObjectivesResetMessage message)
+    private void OnResetListener(ObjectivesResetMessage message)
     {
         ResetObjectives();
     }

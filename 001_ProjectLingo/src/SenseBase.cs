@@ -202,15 +202,15 @@ public class SenseBase : MonoBehaviour
         DialogueEntry line = m_Speaker.GetDialogueEntry(m_ResponseDialogueIDs[m_ResponseDialogueIndex]);
         line.speakerTag = m_SpeakerTag;
 
-        string[] factory = null;
+        string[] customData = null;
         if (line.hasCustomData)
         {
             // Can be either magnitude or username. Assumption is made of only one custom data point per DialogueEntry
             bool requiresUsername = line.line.Contains("{Username}");
             // The magnitude is formatted to two decimals, so 1.234 becomes "1.23".
-            factory = new string[] { requiresUsername ? GameFlowManager.g_UserName : m_SenseMagnitude.ToString("F2") };
+            customData = new string[] { requiresUsername ? GameFlowManager.g_UserName : m_SenseMagnitude.ToString("F2") };
         }
-        DialogueManager.QueueLine(m_SpeakerTag, line, factory);
+        DialogueManager.QueueLine(m_SpeakerTag, line, customData);
         m_ResponseDialogueIndex++;
 
         // Shuffle entries again and reset index
@@ -290,10 +290,10 @@ public class SenseBase : MonoBehaviour
 
         s_PlayerController = charController;
 
-        PlayerCharacterController charController2 = playerObj.GetComponent<PlayerCharacterController>();
-        if (charController2 == null) return;
+        PlayerCharacterController playerCharacterController = playerObj.GetComponent<PlayerCharacterController>();
+        if (playerCharacterController == null) return;
 
-        m_PlayerCharachterController = charController2;
+        m_PlayerCharachterController = playerCharacterController;
     }
 
     protected DialogueEntry GetDialogueEntry(int lineID)
