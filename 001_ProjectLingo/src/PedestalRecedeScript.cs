@@ -82,10 +82,10 @@ public class PedestalRecedeScript : MonoBehaviour
 
         foreach (var childTransform in childTransforms)
         {
-            float newTime = Random.Range(-1.0f * m_TimeVariance, m_TimeVariance);
-            float duration = Random.Range(-1.0f * m_DurationVariance, m_DurationVariance);
+            float timeOffset = Random.Range(-1.0f * m_TimeVariance, m_TimeVariance);
+            float durationOffset = Random.Range(-1.0f * m_DurationVariance, m_DurationVariance);
 
-            m_Pillars.Add(new PillarRecedeData(childTransform.gameObject, Mathf.Max(delay + newTime, 0.0f), Mathf.Max(m_RecedeDuration + duration, 0.0f)));
+            m_Pillars.Add(new PillarRecedeData(childTransform.gameObject, Mathf.Max(delay + timeOffset, 0.0f), Mathf.Max(m_RecedeDuration + durationOffset, 0.0f)));
 
             delay -= m_TimeBetweenPillars;
         }

@@ -115,9 +115,9 @@ namespace ProjectLingo
                 
             // The one UnloadSceneMessage instance is rebroadcast with a new SceneName for each
             // additional scene of the menu structure.
-            foreach (var level in GameSceneManager.MainMenuLevelStructure.AdditionalScenes)
+            foreach (var scene in GameSceneManager.MainMenuLevelStructure.AdditionalScenes)
             {
-                UnloadSceneMessage.SceneName = level.Name;
+                UnloadSceneMessage.SceneName = scene.Name;
                 GameMessageManager.Broadcast(UnloadSceneMessage);
             }
 

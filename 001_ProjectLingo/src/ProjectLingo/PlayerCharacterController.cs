@@ -294,10 +294,10 @@ namespace ProjectLingo
                     float speedModifier = isSprinting ? SprintSpeedModifier : 1f;
 
                     // converts move input to a worldspace vector based on our character's transform orientation
-                    Vector3 worldspaceMoveInput = m_InputHandler.GetMoveInput();
+                    Vector3 moveInput = m_InputHandler.GetMoveInput();
 
                     // Fixed bug here where the target velocity was multplied by time.deltaTime. This caused speed problems such as not being able to sprint jump.
-                    Vector3 targetVelocity = transform.TransformVector(worldspaceMoveInput) * MaxSpeedOnGround * speedModifier;
+                    Vector3 targetVelocity = transform.TransformVector(moveInput) * MaxSpeedOnGround * speedModifier;
                     if (IsCrouching) targetVelocity *= MaxSpeedCrouchedRatio;
                     // This is an exponential approach rather than a fixed acceleration. At 60 fps
                     // with Acceleration 1, each frame closes about 1.7% of the gap to the target.
@@ -449,14 +449,14 @@ namespace ProjectLingo
             {
                 // This message object comes from GameMessages and is reused for every broadcast,
                 // so its fields are overwritten each time.
-                NewTargetInteractableMessage m_NewtargetInteractableMessage = GameMessages.NewTargetInteractableMessage;
-                m_NewtargetInteractableMessage.Interactable = m_CurrentlyTargetedInteractable;
+                NewTargetInteractableMessage newTargetMessage = GameMessages.NewTargetInteractableMessage;
+                newTargetMessage.Interactable = m_CurrentlyTargetedInteractable;
                 // AI targets are reported as null until the key item is held.
                 if (m_CurrentlyTargetedInteractable as AIController != null && !hasKeyItem)
                 {
-                    m_NewtargetInteractableMessage.Interactable = null;
+                    newTargetMessage.Interactable = null;
                 }
-                GameMessageManager.Broadcast(m_NewtargetInteractableMessage);
+                GameMessageManager.Broadcast(newTargetMessage);
             }
         }
 
@@ -490,12 +490,12 @@ namespace ProjectLingo
             m_interactedWithComponents.Clear();
         }
 
-        private void UpdateShowMouse(DisplayMouseMessage playerActiveMessage)
+        private void UpdateShowMouse(DisplayMouseMessage displayMouseMessage)
         {
             // Showing the mouse unlocks the cursor and hides the HUD, and hiding it reverses both.
-            Cursor.lockState = playerActiveMessage.ShowMouse ? CursorLockMode.None : CursorLockMode.Locked;
-            Cursor.visible = playerActiveMessage.ShowMouse;
-            m_HUD.SetHUDVisibility(!playerActiveMessage.ShowMouse);
+            Cursor.lockState = displayMouseMessage.ShowMouse ? CursorLockMode.None : CursorLockMode.Locked;
+            Cursor.visible = displayMouseMessage.ShowMouse;
+            m_HUD.SetHUDVisibility(!displayMouseMessage.ShowMouse);
         }
 
         private void UpdatePlayerActive(PlayerActiveMessage playerActiveMessage)

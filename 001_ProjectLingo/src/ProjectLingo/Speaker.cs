@@ -36,7 +36,7 @@ namespace ProjectLingo {
         bool m_AudioPlaying = false;
         bool m_RecievedAudio = false;
         public SpeakLinesMessage.SpeakLinesCallback AudioFinishedCallback;
-        private InferenceConfigOverride configOverrideGPU = new InferenceConfigOverride {
+        private InferenceConfigOverride defaultConfigOverride = new InferenceConfigOverride {
             PreferredBackendType = Unity.InferenceEngine.BackendType.CPU,
             TargetBudgetTime = 0.015,
             TargetFrameTime = 0.03333333333,
@@ -67,7 +67,6 @@ namespace ProjectLingo {
             if (m_ThespeonEngine == null) {
                 m_ThespeonEngine = GetComponent<ThespeonComponent>();
             }
-            var type = Benchmarking.GetModuleType();
             var charAsset = ActorMappingSettings.GetCharacterAsset(SpeakerTag);
 
             if (_warmup) {
@@ -83,7 +82,7 @@ namespace ProjectLingo {
         {
             // Benchmarking settings win when Benchmarking is initialized. Otherwise the
             // field-initializer preset is used.
-            configOverride = Benchmarking.Initialized() ? Benchmarking.GetThespeonSettings(): configOverrideGPU;
+            configOverride = Benchmarking.Initialized() ? Benchmarking.GetThespeonSettings(): defaultConfigOverride;
         }
 
         void Start() {
@@ -206,7 +205,7 @@ namespace ProjectLingo {
                 ThespeonInputSegment input = new ThespeonInputSegment(segment.Line, null, null, segment.emotion, segment.isCustomPhonemized);
                 inputs.Add(input);
                 //speechrate adjusted per char
-                float time = totalNrChars > 0 ? (float)addedChars / (float)totalNrChars : 0f;
+                float time = totalNrChars > 0 ? (float)addedChars / totalNrChars : 0f;
                 // Only the first key value of each segment's speed and loudness curve is used,
                 // placed where that segment starts on the 0 to 1 timeline.
                 Keyframe k = new Keyframe(time, segment.speed.keys[0].value,float.PositiveInfinity, float.PositiveInfinity); //Since our curve only uses square waves, we use infinity for both incoming and outgoing slopes.
@@ -230,11 +229,11 @@ namespace ProjectLingo {
             m_ThespeonEngine.Synthesize(m_Input, "SampleSynthesisSession",configOverride);
             // Set before the broadcast so isSpeaking reports true.
             m_AudioPlaying = true;
-            SpeakerSpeakingChangedMessage msg2 = GameMessages.SpeakerSpeakingChangedMessage;
-            msg2.Clear();
-            msg2.speakerTag = SpeakerTag;
-            msg2.isSpeaking = IsSpeaking();
-            GameMessageManager.Broadcast(msg2);
+            SpeakerSpeakingChangedMessage speakingChangedMessage = GameMessages.SpeakerSpeakingChangedMessage;
+            speakingChangedMessage.Clear();
+            speakingChangedMessage.speakerTag = SpeakerTag;
+            speakingChangedMessage.isSpeaking = IsSpeaking();
+            GameMessageManager.Broadcast(speakingChangedMessage);
         }
 
         /// <summary>

@@ -295,11 +295,11 @@ namespace ProjectLingo {
                 // shape, which is driven toward 100.
                 for (int i = 0; i < m_SkinnedMeshRenderer.sharedMesh.blendShapeCount; i++)
                 {
-                    bool isSolvedShape = (i == m_InactiveBlendshapeIndex);
+                    bool isInactiveShape = (i == m_InactiveBlendshapeIndex);
                     // The inactive shape uses its own transition duration. All other shapes fade
                     // out at the emotion smoothing speed.
-                    float smoothTime = isSolvedShape ? m_InactiveTransitionDuration : m_EmotionSmoothingTime;
-                    float targetValue = isSolvedShape ? targetInactive : 0;
+                    float smoothTime = isInactiveShape ? m_InactiveTransitionDuration : m_EmotionSmoothingTime;
+                    float targetValue = isInactiveShape ? targetInactive : 0;
 
                     // m_BlendShapeVelocities is shared by the idle, emotion and inactive passes. A
                     // shape therefore carries its current SmoothDamp velocity from one mode into

@@ -84,15 +84,15 @@ namespace ProjectLingo
         /// These are the smoothed scales sent to the shader. Unity fixes a global array's size the
         /// first time it is set, so this length cannot change later.
         /// </summary>
-        private float[] m_floatArray = new float[1024];
+        private float[] m_ShaderScales = new float[1024];
 
         /// <summary>
         /// Maps target slot i to the shader slot it drives. It starts as the identity and is
         /// permanently permuted by SolvedScript.
         /// </summary>
-        private int[] m_floatArrayIndexOrder = new int[1024];
+        private int[] m_ShaderSlotOrder = new int[1024];
 
-        private float[] m_targetScaleF = new float[1024];
+        private float[] m_TargetScales = new float[1024];
         private float[] m_ScaleVelocities = new float[1024];
 
         private Coroutine SolvedCoroutine;
@@ -104,18 +104,18 @@ namespace ProjectLingo
             m_AudioSource = GetComponent<AudioSource>();
             m_Speaker = GetComponent<Speaker>();
 
-            for (int i = 0; i < m_floatArray.Length; ++i)
+            for (int i = 0; i < m_ShaderScales.Length; ++i)
             {
-                m_targetScaleF[i] = 1f;
+                m_TargetScales[i] = 1f;
                 m_ScaleVelocities[i] = 0f;
-                m_floatArrayIndexOrder[i] = i;
-                m_floatArray[i] = 0f;
+                m_ShaderSlotOrder[i] = i;
+                m_ShaderScales[i] = 0f;
             }
             // The zeroed array is published before the first Update so the shader has data from
             // the start.
             CommandBuffer cmd = new CommandBuffer();
 
-            cmd.SetGlobalFloatArray("_SpeakerSpectrumScales" + m_index.ToString(), m_floatArray);
+            cmd.SetGlobalFloatArray("_SpeakerSpectrumScales" + m_index.ToString(), m_ShaderScales);
 
             Graphics.ExecuteCommandBuffer(cmd);
             
@@ -174,30 +174,30 @@ namespace ProjectLingo
 
         private void ResetTargetTransforms()
         {
-            for (int i = 0; i < m_floatArray.Length; ++i)
+            for (int i = 0; i < m_ShaderScales.Length; ++i)
             {
-                m_targetScaleF[i] = 1.0f;
+                m_TargetScales[i] = 1.0f;
             }
         }
 
         private void CalculateIdleScales()
         {
-            for (int i = 0; i < m_floatArray.Length; ++i)
+            for (int i = 0; i < m_ShaderScales.Length; ++i)
             {
                 // Adding i offsets each bar's phase so neighbours undulate out of step. Targets
                 // span 1 ± m_IdleIntensity, e.g. -4 to 6 at intensity 5.
-                m_targetScaleF[i] = 1.0f + Mathf.Sin(Time.time * m_IdleSpeed + i) * m_IdleIntensity;
+                m_TargetScales[i] = 1.0f + Mathf.Sin(Time.time * m_IdleSpeed + i) * m_IdleIntensity;
             }
         }
 
         private void CalculateSpeakingScales()
         {
-            for (int i = 0; i < m_floatArray.Length; ++i)
+            for (int i = 0; i < m_ShaderScales.Length; ++i)
             {
                 // This rotates the spectrum so low bins sit mid-array: i = 0 reads bin 512 and i =
                 // 511 reads bin 0.
                 int wraparound = (int)Mathf.Repeat(i + m_SpectrumData.Length / 2, m_SpectrumData.Length - 1);
-                m_targetScaleF[i] = 1.0f + m_SpectrumData[wraparound] * m_SpeechIntensity;
+                m_TargetScales[i] = 1.0f + m_SpectrumData[wraparound] * m_SpeechIntensity;
             }
         }
 
@@ -205,19 +205,19 @@ namespace ProjectLingo
         {
             float scale = 0.0f;
 
-            for (int i = 0; i < m_floatArray.Length; i++)
+            for (int i = 0; i < m_ShaderScales.Length; i++)
             {
-                scale = m_targetScaleF[i];
+                scale = m_TargetScales[i];
 
-                // Target i drives shader slot m_floatArrayIndexOrder[i], so after the shuffle the
+                // Target i drives shader slot m_ShaderSlotOrder[i], so after the shuffle the
                 // bars settle in scattered order.
-                scale = Mathf.SmoothDamp(m_floatArray[m_floatArrayIndexOrder[i]], scale, ref m_ScaleVelocities[i], m_SmoothingTime);
-                m_floatArray[m_floatArrayIndexOrder[i]] = scale;
+                scale = Mathf.SmoothDamp(m_ShaderScales[m_ShaderSlotOrder[i]], scale, ref m_ScaleVelocities[i], m_SmoothingTime);
+                m_ShaderScales[m_ShaderSlotOrder[i]] = scale;
             }
 
             CommandBuffer cmd = new CommandBuffer();
 
-            cmd.SetGlobalFloatArray("_SpeakerSpectrumScales" + m_index.ToString(), m_floatArray);
+            cmd.SetGlobalFloatArray("_SpeakerSpectrumScales" + m_index.ToString(), m_ShaderScales);
 
             Graphics.ExecuteCommandBuffer(cmd);
             cmd.Release();
@@ -256,27 +256,27 @@ namespace ProjectLingo
 
         private IEnumerator SolvedScript()
         {
-            int length = m_floatArray.Length;
-            int arrayLength = length - 1;
+            int length = m_ShaderScales.Length;
+            int lastIndex = length - 1;
             // This is a Fisher–Yates shuffle. The int Range excludes its upper bound, so r stays
             // within i to length - 1.
-            for (int i = 0; i < arrayLength; ++i)
+            for (int i = 0; i < lastIndex; ++i)
             {
                 int r = Random.Range(i, length);
-                int tmp = m_floatArrayIndexOrder[i];
-                m_floatArrayIndexOrder[i] = m_floatArrayIndexOrder[r];
-                m_floatArrayIndexOrder[r] = tmp;
+                int tmp = m_ShaderSlotOrder[i];
+                m_ShaderSlotOrder[i] = m_ShaderSlotOrder[r];
+                m_ShaderSlotOrder[r] = tmp;
             }
-            for (int i = 0; i < m_targetScaleF.Length; ++i)
+            for (int i = 0; i < m_TargetScales.Length; ++i)
             {
                 // Every bar spikes to a random height between 1 and 10, and the loop below then
                 // lowers them back to 1 one by one.
-                m_targetScaleF[i] = Random.Range(1f, 10f);
+                m_TargetScales[i] = Random.Range(1f, 10f);
             }
 
-            for (int i = 0; i < m_targetScaleF.Length; ++i)
+            for (int i = 0; i < m_TargetScales.Length; ++i)
             {
-                m_targetScaleF[i] = 1.0f;
+                m_TargetScales[i] = 1.0f;
                 // Each wait lasts at least one frame, so lowering all 1024 bars takes at least
                 // 1024 frames however small the range is.
                 yield return new WaitForSeconds(Random.Range(m_SolvedSpeedRange.x, m_SolvedSpeedRange.y));
