@@ -25,7 +25,7 @@ public class Sense_ReceiveGift : SenseBase
     /// One entry per gift object ever received. Entries are never removed, so the receive count
     /// keeps growing across repeated gifts.
     /// </summary>
-    List<TrackedGift> TractGifts = new List<TrackedGift>();
+    List<TrackedGift> TrackedGifts = new List<TrackedGift>();
 
     /// <summary>
     /// Delay in seconds between silencing the speaker and giving the response.
@@ -96,7 +96,7 @@ public class Sense_ReceiveGift : SenseBase
             // The loop always breaks on its first pass, so the cache is searched once.
             for(int i = cachedCollidersInVolume.Count-1; i >= 0; --i)
             {
-                Collider foundCollider = cachedCollidersInVolume.FirstOrDefault(cachecCol => cachecCol.gameObject == pickupMsg.PickedUpItem);
+                Collider foundCollider = cachedCollidersInVolume.FirstOrDefault(cachedCol => cachedCol.gameObject == pickupMsg.PickedUpItem);
                 if (foundCollider != null)
                 {
                     ProcessCollider(foundCollider, false);
@@ -176,7 +176,7 @@ public class Sense_ReceiveGift : SenseBase
                 LastColliderToEnterTriggerVolume = inGift;
             }
 
-            TrackedGift Gift = TractGifts.Find(aGift => aGift.m_gift == inGift.GameObject());
+            TrackedGift Gift = TrackedGifts.Find(aGift => aGift.m_gift == inGift.GameObject());
             if(Gift == null)
             {
                 Gift = new TrackedGift();
@@ -185,7 +185,7 @@ public class Sense_ReceiveGift : SenseBase
                 // A first-time gift starts at 1 and uses the new-gift category. Later arrivals of
                 // the same object use the repeat category.
                 Gift.m_NumeberofTimesRecieved++;
-                TractGifts.Add(Gift);
+                TrackedGifts.Add(Gift);
                 m_ResponseDefaultDialogueCategory = Gift.m_GiftPickup.GetNewGiftCategory();
             }
             else
@@ -208,7 +208,7 @@ public class Sense_ReceiveGift : SenseBase
             {
                 // First throws if no entry matches. That cannot happen here, because every cached
                 // collider was tracked on entry.
-                TrackedGift recivedGift = TractGifts.First(recivedGift => recivedGift.m_gift == inGift.gameObject);
+                TrackedGift recivedGift = TrackedGifts.First(gift => gift.m_gift == inGift.gameObject);
                 m_ResponseDefaultDialogueCategory = recivedGift.m_GiftPickup.GiftInfo.RemoveGiftCategory;
                 // Picked up inside the volume, it is now held in it.
                 cachedPlayerHeldCollider = inGift;

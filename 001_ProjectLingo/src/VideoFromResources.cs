@@ -11,7 +11,7 @@ public class VideoFromResources : MonoBehaviour
     public float m_delayToShowButton = 1;
     public GameObject m_Done;
 
-    private bool m_hasLoooped = false;
+    private bool m_hasLooped = false;
 
     /// <summary>
     /// Requires a RawImage and VideoPlayer on this object, an AudioSource on the player, and m_Done
@@ -81,18 +81,18 @@ public class VideoFromResources : MonoBehaviour
 
     void OnLoopPointReached(VideoPlayer vp)
     {
-        m_hasLoooped = true;
+        m_hasLooped = true;
     }
 
     private IEnumerator PlayVideo()
     {
         m_rawImage.enabled = true;
-        m_hasLoooped = false;
+        m_hasLooped = false;
         m_Player.Play();
 
         // m_Player.time is in seconds, so the default shows m_Done one second into playback, or
         // at the clip's end when it is shorter.
-        while(m_Player.time < m_delayToShowButton && !m_hasLoooped)
+        while(m_Player.time < m_delayToShowButton && !m_hasLooped)
         {
             yield return null;
         }

@@ -38,7 +38,7 @@ namespace ProjectLingo
                 dialoguesetMessage.AddSegment("Could you please stop pressing that button.", false, "eng", Emotion.distrust, 1.0, 1.0);
                 // The float overload of Random.Range is inclusive of both ends, giving a value
                 // from 0.6 to 2.
-                dialoguesetMessage.AddSegment("STOP THAT!", false, "eng", (Emotion)Random.Range(0, emotionCount), 2.0, (float)Random.Range(0.6f, 2f));
+                dialoguesetMessage.AddSegment("STOP THAT!", false, "eng", (Emotion)Random.Range(0, emotionCount), 2.0, Random.Range(0.6f, 2f));
                 dialoguesetMessage.AddSegment("I dont know why I put up with such tomfoolery.", false, "eng", Emotion.sarcask, 1.0, 1.0);
                 GameMessageManager.Broadcast(dialoguesetMessage);
 
@@ -49,7 +49,7 @@ namespace ProjectLingo
                 dialoguesetMessage.Clear();
                 dialoguesetMessage.speakerTag = "OtherDefaultBasicSpeaker";
                 dialoguesetMessage.AddSegment("No no no! you are pushing it wrong!", false, "eng", Emotion.distrust, 2, 0.9);
-                dialoguesetMessage.AddSegment("Why must you do this to us.", false, "eng", (Emotion)Random.Range(0, emotionCount), 2.0, (float)Random.Range(0.8f, 1.2f));
+                dialoguesetMessage.AddSegment("Why must you do this to us.", false, "eng", (Emotion)Random.Range(0, emotionCount), 2.0, Random.Range(0.8f, 1.2f));
                 GameMessageManager.Broadcast(dialoguesetMessage);
 
                 // The message object is reused after broadcasting, so Clear must run before adding

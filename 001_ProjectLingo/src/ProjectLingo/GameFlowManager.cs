@@ -261,11 +261,9 @@ namespace ProjectLingo
 
             m_GameSceneManager.UnloadAllAdditiveScenes();
 
-            var array = m_PlayerCharachterController.GetAllInteractedWithObjects();
-
             // Interacted objects are destroyed before the list is cleared so reset starts with no
             // carried items.
-            foreach(PickupComponent pickup in array)
+            foreach(PickupComponent pickup in m_PlayerCharachterController.GetAllInteractedWithObjects())
             {
                 GameObject.Destroy(pickup.gameObject);
             }

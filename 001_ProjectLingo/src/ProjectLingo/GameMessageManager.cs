@@ -22,19 +22,19 @@ namespace ProjectLingo {
 		/// removeListener can find the same wrapper. Adding the same delegate twice is ignored,
 		/// even for a different T.
 		/// </summary>
-		public static void AddListener<T>(UnityAction<T> message) where T : GameMessage {
-			if (!sMessageLookups.ContainsKey(message)) {
+		public static void AddListener<T>(UnityAction<T> listener) where T : GameMessage {
+			if (!sMessageLookups.ContainsKey(listener)) {
 				// The cast is safe because the wrapper is only ever stored under typeof(T), and
 				// Broadcast dispatches on the exact type.
-				UnityAction<GameMessage> unityAction = delegate (GameMessage newGameMessage) {
-					message((T)newGameMessage);
+				UnityAction<GameMessage> wrapper = delegate (GameMessage newGameMessage) {
+					listener((T)newGameMessage);
 				};
-				sMessageLookups[message] = unityAction;
-				if (sMessages.TryGetValue(typeof(T), out var value)) {
-					sMessages[typeof(T)] = (UnityAction<GameMessage>)Delegate.Combine(value, unityAction);
+				sMessageLookups[listener] = wrapper;
+				if (sMessages.TryGetValue(typeof(T), out var chain)) {
+					sMessages[typeof(T)] = (UnityAction<GameMessage>)Delegate.Combine(chain, wrapper);
 				}
 				else {
-					sMessages[typeof(T)] = unityAction;
+					sMessages[typeof(T)] = wrapper;
 				}
 			}
 		}
@@ -43,12 +43,12 @@ namespace ProjectLingo {
 		/// Does nothing if the delegate was never added. The lookup entry is removed too, so the
 		/// same delegate can be added again afterwards.
 		/// </summary>
-		public static void removeListener<T>(UnityAction<T> message) where T : GameMessage {
-			UnityAction<GameMessage> value;
-			if (sMessageLookups.TryGetValue(message, out value) && sMessages.TryGetValue(typeof(T), out var value2)) {
-				sMessageLookups.Remove(message);
-				value2 = (UnityAction<GameMessage>)Delegate.Remove(value2, value);
-				sMessages[typeof(T)] = value2;
+		public static void removeListener<T>(UnityAction<T> listener) where T : GameMessage {
+			UnityAction<GameMessage> wrapper;
+			if (sMessageLookups.TryGetValue(listener, out wrapper) && sMessages.TryGetValue(typeof(T), out var chain)) {
+				sMessageLookups.Remove(listener);
+				chain = (UnityAction<GameMessage>)Delegate.Remove(chain, wrapper);
+				sMessages[typeof(T)] = chain;
 				// Delegate.Remove returns null when the last handler goes, and the empty key is
 				// then dropped so Broadcast skips it.
 				if (sMessages[typeof(T)] == null) {
@@ -62,8 +62,8 @@ namespace ProjectLingo {
 		/// itself. This lets those delegates be added again later.
 		/// </summary>
 		public static void RemoveAllListenersForType<T>() where T : GameMessage {
-			if (sMessages.TryGetValue(typeof(T), out var value)) {
-				Delegate[] invocationList = value.GetInvocationList();
+			if (sMessages.TryGetValue(typeof(T), out var chain)) {
+				Delegate[] invocationList = chain.GetInvocationList();
 				List<Delegate> keys = new List<Delegate>();
 				foreach (KeyValuePair<Delegate, UnityAction<GameMessage>> lookup in sMessageLookups) {
 					if (Array.IndexOf(invocationList, lookup.Value) >= 0) {
@@ -82,8 +82,8 @@ namespace ProjectLingo {
 		/// for the exact type, nothing happens.
 		/// </summary>
 		public static void Broadcast(GameMessage msg) {
-			if (sMessages.TryGetValue(msg.GetType(), out var value)) {
-				value(msg);
+			if (sMessages.TryGetValue(msg.GetType(), out var handlers)) {
+				handlers(msg);
 			}
 		}
 

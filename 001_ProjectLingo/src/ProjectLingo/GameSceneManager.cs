@@ -289,8 +289,7 @@ namespace ProjectLingo {
 		}
 
 		public Scene FindLoadedSceneWithName (string SceneName) {
-			var scene = m_LoadedScenes.Find(x => x.name.Equals(SceneName));
-			return scene;
+			return m_LoadedScenes.Find(x => x.name.Equals(SceneName));
 		}
 
 		private void LoadLevelListener(LoadLevelMessage LoadLevelMessage) {
@@ -341,9 +340,9 @@ namespace ProjectLingo {
 
 			/// Loads the rest of the scenes and allow them to activate as they're loaded 
 			while (AdditionalScenes.Count > 0) {
-				var sceneInfo = SceneManager.LoadSceneAsync(AdditionalScenes.Dequeue().Name, LoadSceneMode.Additive);
-				sceneInfo.allowSceneActivation = true;
-				LevelLoadingOperations.Add(sceneInfo);
+				var additionalScene = SceneManager.LoadSceneAsync(AdditionalScenes.Dequeue().Name, LoadSceneMode.Additive);
+				additionalScene.allowSceneActivation = true;
+				LevelLoadingOperations.Add(additionalScene);
 			}
 
 			/// Wait for all scenes to have finished loading 
