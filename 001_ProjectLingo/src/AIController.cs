@@ -273,7 +273,7 @@ public class AIController : MonoBehaviour, IInteractable
     /// Does nothing when the value is unchanged, so counters and the timer only move on real
     /// transitions.
     /// </summary>
-    public void SetAIIAsActive(bool newActive)
+    public void SetAIAsActive(bool newActive)
     {
         if (m_IsAIActive != newActive)
         {
@@ -342,11 +342,11 @@ public class AIController : MonoBehaviour, IInteractable
         // A message carrying another unit's tag deactivates this one.
         if (SetAIActiveMsg.speakerTag == m_AISpeaker.SpeakerTag)
         {
-            SetAIIAsActive(true);
+            SetAIAsActive(true);
         }
         else
         {
-            SetAIIAsActive(false);
+            SetAIAsActive(false);
         }
     }
 
@@ -514,7 +514,7 @@ public class AIController : MonoBehaviour, IInteractable
         ProjectLingo.SetGameplaySubstateMessage GameplayStateMsg = GameMessages.SetGameplaySubstateMessage;
         GameplayStateMsg.GameplaySubstate = GameplaySubstates.PostGame;
         GameMessageManager.Broadcast(GameplayStateMsg);
-        // Set directly rather than through SetAIIAsActive, so no KillAudio message is sent and the
+        // Set directly rather than through SetAIAsActive, so no KillAudio message is sent and the
         // guess line queued just before can still play.
         m_IsAIActive = false;
 
