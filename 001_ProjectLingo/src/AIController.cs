@@ -37,7 +37,7 @@ public class AIController : MonoBehaviour, IInteractable
     public float m_LastInteractionTimer { get; private set; }
     public SenseTimerData LastInteractionTimer = new SenseTimerData();
     List<SenseBase> m_AllSenses = new List<SenseBase>();
-    [SerializeField, ]
+    [SerializeField]
     private Vector2 m_SpeakingCooldownRange = new Vector2(0, 2);
 
     private bool m_IsAIActive = false; //used for more descriptive controls
